@@ -1,0 +1,20 @@
+using System.Drawing;
+using System.Windows.Media;
+
+namespace Zenvitor.OnlineRecorder.Edit
+{
+    /// <summary>
+    /// None is the zero default, meaning no drawing tool is active.
+    /// </summary>
+    public enum EditMode
+    {
+        None,
+        Line,
+        Rectangle,
+        Highlighter,
+        Text,
+        Brush,
+        Arrow,
+        Ellipse
+    }
+}

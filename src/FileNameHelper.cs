@@ -1,0 +1,234 @@
+using System;
+using System.Text;
+
+using log4net;
+using Zenvitor.OnlineRecorder;
+
+namespace Zenvitor.OnlineRecorder
+{
+    public class FileNameHelper
+    {
+        private static string pattern;
+
+        private static ILog log = LogManager.GetLogger(typeof(FileNameHelper));
+
+        private static int indexNum = 0;
+
+        private static object indexNumMutex = new object();
+
+        /// <summary>
+        /// Null or empty values are ignored and the previous pattern is kept. Until a pattern is
+        /// set, Pattern mode gives the default name.
+        /// </summary>
+        public static string Pattern
+        {
+            get
+            {
+                return FileNameHelper.pattern;
+            }
+            set
+            {
+                if (!string.IsNullOrEmpty(value))
+                {
+                    FileNameHelper.pattern = value;
+                }
+            }
+        }
+
+        public static string FileNameErrorChars
+        {
+            get
+            {
+                return "/\\:,*?\"<>|";
+            }
+        }
+
+        /// <summary>
+        /// Unknown rules get the default "screenshot_" plus date-time name. Any exception yields
+        /// the plain name "screenshot".
+        /// </summary>
+        public static string GenerateFileName(Zenvitor.OnlineRecorder.FileNameRule fileNameRule)
+        {
+            string result;
+            try
+            {
+                switch (fileNameRule)
+                {
+                    case Zenvitor.OnlineRecorder.FileNameRule.Number:
+                        result = FileNameHelper.GetIndexNum().ToString();
+                        return result;
+                    case Zenvitor.OnlineRecorder.FileNameRule.Datetime:
+                        result = FileNameHelper.GenerateDateTimeFileName();
+                        return result;
+                    case Zenvitor.OnlineRecorder.FileNameRule.Pattern:
+                        result = FileNameHelper.GenerateFileNameByPattern();
+                        return result;
+                }
+                result = FileNameHelper.GenerateSimpleFileName();
+                return result;
+            }
+            catch (Exception ex)
+            {
+                FileNameHelper.log.ErrorFormat("Failed to GenerateFileName, {0}, {1}.", fileNameRule.ToString(), ex.Message);
+            }
+            // Any exception in generation ends here with this fixed name.
+            result = "screenshot";
+            return result;
+        }
+
+        /// <summary>
+        /// Strips every character in FileNameErrorChars, comma included. Null or empty input gives
+        /// "".
+        /// </summary>
+        public static string RemoveErrorChars(string str)
+        {
+            if (string.IsNullOrEmpty(str))
+            {
+                return "";
+            }
+            StringBuilder stringBuilder = new StringBuilder(str.Length);
+            char[] array = str.ToCharArray();
+            foreach (char value in array)
+            {
+                if (FileNameHelper.FileNameErrorChars.IndexOf(value) == -1)
+                {
+                    stringBuilder.Append(value);
+                }
+            }
+            return stringBuilder.ToString();
+        }
+
+        private static int GetIndexNum()
+        {
+            int result;
+            lock (FileNameHelper.indexNumMutex)
+            {
+                // Starts at 1 for each process and is not stored. The lock keeps numbers unique
+                // across threads.
+                result = ++FileNameHelper.indexNum;
+            }
+            return result;
+        }
+
+        private static string GenerateSimpleFileName()
+        {
+            return "screenshot_" + FileNameHelper.GenerateDateTimeFileName();
+        }
+
+        private static string GenerateDateTimeFileName()
+        {
+            DateTime now = DateTime.Now;
+            // Year padded to four digits, the other parts to two, giving yyyyMMdd_HHmmss. Two
+            // calls within the same second return the same name.
+            return string.Format("{0:d4}{1:d2}{2:d2}_{3:d2}{4:d2}{5:d2}", new object[]
+            {
+                now.Year,
+                now.Month,
+                now.Day,
+                now.Hour,
+                now.Minute,
+                now.Second
+            });
+        }
+
+        private static string GenerateFileNameByPattern()
+        {
+            if (string.IsNullOrEmpty(FileNameHelper.pattern))
+            {
+                return FileNameHelper.GenerateSimpleFileName();
+            }
+            return FileNameHelper.FillPattern();
+        }
+
+        private static string FillPattern()
+        {
+            string str = FileNameHelper.pattern;
+            bool flag = false;
+            bool flag2 = false;
+            bool flag3 = false;
+            bool flag4 = false;
+            bool flag5 = false;
+            bool flag6 = false;
+            bool flag7 = false;
+            // The scan stops one short of the end, so a trailing lone '%' is left as is. Tokens
+            // are case-sensitive: %M is month and %m is minute.
+            for (int i = 0; i < str.Length - 1; i++)
+            {
+                if (str[i] == '%')
+                {
+                    char c = str[i + 1];
+                    if (c != 'Y')
+                    {
+                        if (c != 'c')
+                        {
+                            switch (c)
+                            {
+                                case 'M':
+                                    flag2 = true;
+                                    break;
+                                case 'D':
+                                    flag3 = true;
+                                    break;
+                                default:
+                                    switch (c)
+                                    {
+                                        case 'h':
+                                            flag4 = true;
+                                            break;
+                                        case 'm':
+                                            flag5 = true;
+                                            break;
+                                        case 's':
+                                            flag6 = true;
+                                            break;
+                                    }
+                                    break;
+                            }
+                        }
+                        else
+                        {
+                            flag7 = true;
+                        }
+                    }
+                    else
+                    {
+                        flag = true;
+                    }
+                }
+            }
+            DateTime now = DateTime.Now;
+            if (flag)
+            {
+                str = str.Replace("%Y", now.Year.ToString());
+            }
+            if (flag2)
+            {
+                str = str.Replace("%M", string.Format("{0:d2}", now.Month));
+            }
+            if (flag3)
+            {
+                str = str.Replace("%D", string.Format("{0:d2}", now.Day));
+            }
+            if (flag4)
+            {
+                str = str.Replace("%h", string.Format("{0:d2}", now.Hour));
+            }
+            if (flag5)
+            {
+                str = str.Replace("%m", string.Format("{0:d2}", now.Minute));
+            }
+            if (flag6)
+            {
+                str = str.Replace("%s", string.Format("{0:d2}", now.Second));
+            }
+            if (flag7)
+            {
+                // Every %c in the pattern gets the same number. An index is used up only when the
+                // pattern contains %c. "rec_%Y_%c" gives "rec_", the four-digit year, "_" and the
+                // next index.
+                str = str.Replace("%c", FileNameHelper.GetIndexNum().ToString());
+            }
+            return str;
+        }
+    }
+}

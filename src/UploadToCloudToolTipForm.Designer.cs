@@ -1,0 +1,65 @@
+namespace Zenvitor.OnlineRecorder
+{
+    partial class UploadToCloudToolTipForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.btnInfo = new Zenvitor.OnlineRecorder.Controls.ImageButton();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(41, 12);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "label1";
+            // 
+            // btnInfo
+            // 
+            this.btnInfo.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnInfo.Location = new System.Drawing.Point(92, 10);
+            this.btnInfo.Name = "btnInfo";
+            this.btnInfo.Size = new System.Drawing.Size(17, 17);
+            this.btnInfo.TabIndex = 17;
+            this.btnInfo.TabStop = false;
+            this.btnInfo.TooltipText = "";
+            this.btnInfo.Click += new System.EventHandler(this.btnInfo_Click);
+            this.btnInfo.MouseEnter += new System.EventHandler(this.btnInfo_MouseEnter);
+            // 
+            // UploadToCloudToolTipForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BottomTail = true;
+            this.ClientSize = new System.Drawing.Size(200, 36);
+            this.Controls.Add(this.btnInfo);
+            this.Controls.Add(this.label1);
+            this.Name = "UploadToCloudToolTipForm";
+            this.ShowCloseButton = false;
+            this.Text = "UploadToCloudToolTipForm";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Label label1;
+        private Zenvitor.OnlineRecorder.Controls.ImageButton btnInfo;
+    }
+}
