@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.IO;
 using Zenvitor.Utils.Record;
-using Zenvitor.Properties;
 using System.ComponentModel;
 using System.Collections.Concurrent;
 using System.Drawing;
@@ -223,6 +222,7 @@ namespace Zenvitor.OnlineRecorder
         private static string outputVideoCodecs = ""; //视频压缩工具
         private static bool outputShowFilePathCopyTip = true;
 
+        public static string OutputTempDir { get; set; } = "";
         //自动保存文件夹
         public static string OutputAutoSaveDir
         {
@@ -648,8 +648,8 @@ namespace Zenvitor.OnlineRecorder
                 AppType = Ini.Get("Main", "Type", "");
             }
 
-            // VideoPlayed and IsTestWeb are read here but SaveConfig does not write them, so
-            // runtime changes to them are not persisted by this class.
+            // IsTestWeb is read here but SaveConfig does not write it, so runtime changes to it
+            // are not persisted by this class.
             VideoPlayed = Ini.Get("Main", "VideoPlayed", false);
             ShowPlayerTipMask = Ini.Get("Main", "ShowPlayerTipMask", true);
             ShowPlayerTipMask2 = Ini.Get("Main", "ShowPlayerTipMask2", true);
@@ -784,6 +784,7 @@ namespace Zenvitor.OnlineRecorder
             Ini.Write("Main", "CloseToTray", AppCloseToTray);
             Ini.Write("Main", "ShowPlayerTipMask", ShowPlayerTipMask);
             Ini.Write("Main", "ShowPlayerTipMask2", ShowPlayerTipMask2);
+            Ini.Write("Main", "VideoPlayed", VideoPlayed);
             #endregion
 
             #region 保存【热键】配置

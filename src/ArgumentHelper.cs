@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Zenvitor.CommUtilities.Utils;
-using Zenvitor.CommUtilities.Url;
 using Newtonsoft.Json.Linq;
 using Zenvitor.CommUtilities.Passport;
 using log4net;

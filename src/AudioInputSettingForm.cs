@@ -79,7 +79,7 @@ namespace Zenvitor.OnlineRecorder
                     continue;
 
                 // 添加到下拉列表
-                if (ad.Type == enumAudioDeviceType.SysSound)
+                if (ad.Type == enumAudioDeviceType.Playback)
                 {
                     int idx = cmbSysSound.Items.Add(ad);
                     if (RecordEnv.IsUsingCustomSystemSoundDevice &&
@@ -91,7 +91,7 @@ namespace Zenvitor.OnlineRecorder
                         cmbSysSound.SelectedIndex = idx;
                     }
                 }
-                else if (ad.Type == enumAudioDeviceType.Microphone)
+                else if (ad.Type == enumAudioDeviceType.Recording)
                 {
                     int idx = cmbMicro.Items.Add(ad);
                     if (RecordEnv.IsUsingCustomMicrophoneDevice &&

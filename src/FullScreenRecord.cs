@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using Zenvitor.CommUtilities;
-using Zenvitor.CommUtilities.WinApi;
 using Zenvitor.Utils.Record;
 using log4net;
 using System.Threading;
-using Zenvitor.Animation;
-using Zenvitor.Utils.SystemApiWrapper;
-using Zenvitor.Utils.MouseHook;
 
 namespace Zenvitor.OnlineRecorder
 {

@@ -1,6 +1,5 @@
 using Zenvitor.CommUtilities;
 using Zenvitor.OnlineRecorder.Controls;
-using Zenvitor.OnlineRecorder.Languages;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -231,7 +230,7 @@ namespace Zenvitor.OnlineRecorder
 
             lblChoseHotSpotColor.Left = lblHotSpotSizeShow.Left = labelLeft = (lblHotSpotColor.PreferredWidth > lblHotSpotSize.PreferredWidth ? (lblHotSpotColor.Right + 1) : (lblHotSpotSize.Right + 1));
 
-            lblChoseLColor.Size = lblChoseRColor.Size = lblChoseHotSpotColor.Size = lblHotSpotSize.Size = DpiHelper.GetScaledSize(44, 22);
+            lblChoseLColor.Size = lblChoseRColor.Size = lblChoseHotSpotColor.Size = lblHotSpotSizeShow.Size = DpiHelper.GetScaledSize(44, 22);
 
             lblHotSpotShow.Size = DpiHelper.GetScaledSize(104, 104);
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ImageLabel = Zenvitor.OnlineRecorder.Controls.ImageLabel;
-using IndexedButton = Zenvitor.OnlineRecorder.Controls.IndexedButton;
 
 namespace Zenvitor.OnlineRecorder
 {

@@ -135,7 +135,7 @@ namespace Zenvitor.OnlineRecorder
             // The first four characters of the argument are skipped before decryption, so an
             // argument of four or fewer characters is rejected above; "abcdXYZ" decrypts only
             // "XYZ".
-            ArgumentHelper.GetArgsFromStr(Utils.DecryptString(args[1].Substring(4), ""), out prefix, out langCode, out type, out handle, out uid, out token);
+            ArgumentHelper.GetArgsFromStr(Zenvitor.CommUtilities.Utils.Crypto.DecryptString(args[1].Substring(4), ""), out prefix, out langCode, out type, out handle, out uid, out token);
             // The token is masked in the log only when it is non-empty; a null or empty token is
             // written as is.
             log.InfoFormat("Arguments: {0}, {1}, {2}, {3}, {4}, {5}.", prefix, langCode, type, handle, uid, string.IsNullOrEmpty(token) ? token : "***");

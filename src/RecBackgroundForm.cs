@@ -6,8 +6,6 @@ using Zenvitor.OnlineRecorder.BaseForms;
 using Zenvitor.Utils.Record;
 using log4net;
 using System.Threading;
-using Zenvitor.Utils.Record.DirectShow;
-using DX11ScreenCapture.PInvoke;
 using Zenvitor.OnlineRecorder.Controls;
 
 namespace Zenvitor.OnlineRecorder
@@ -195,6 +193,8 @@ namespace Zenvitor.OnlineRecorder
             TransparencyKey = this.BackColor;
 
             this.cameraShowBox.VisibleChanged += OnCameraShowBoxChanged;
+            this.cameraShowBox.LocationChanged += (s, a) => ShapeOverlay();
+            this.cameraShowBox.SizeChanged += (s, a) => ShapeOverlay();
         }
 
         protected override void OnShown(EventArgs e)
@@ -393,6 +393,20 @@ namespace Zenvitor.OnlineRecorder
             }
 
             this.cameraShowBox.ParentBounds = this.RecRegion;
+            ShapeOverlay();
+        }
+
+        /// <summary>
+        /// The transparency key has no effect under Mono on X11, where the overlay would cover the
+        /// region and be recorded: there the window is cut to the border strips just outside the
+        /// region and the camera box.
+        /// </summary>
+        private void ShapeOverlay()
+        {
+            int w = DpiHelper.GetScaledValue(2, ScaleXY.X) + 1;
+            Rectangle r = Rectangle.Inflate(recRegion, w, w);
+            RegionSelectForm.ShapeWindow(this, new Rectangle[] { new Rectangle(r.Left, r.Top, r.Width, w), new Rectangle(r.Left, r.Bottom - w, r.Width, w),
+                new Rectangle(r.Left, r.Top, w, r.Height), new Rectangle(r.Right - w, r.Top, w, r.Height), cameraShowBox.Visible ? cameraShowBox.Bounds : Rectangle.Empty });
         }
 
         private void CreateToolbar()
@@ -454,6 +468,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnCameraShowBoxChanged(object sender, EventArgs e)
         {
+            ShapeOverlay();
             if (cameraShowBox.Visible)
             {
                 this.log.InfoFormat("Camera box shown at {0}, {1}; {2}, {3}.", this.cameraShowBox.Left, this.cameraShowBox.Top, cameraShowBox.Width, this.cameraShowBox.Height);

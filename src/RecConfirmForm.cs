@@ -203,8 +203,8 @@ namespace Zenvitor.OnlineRecorder
             lblMicrophoneTitle.Text = Lang.Get("RecordMicrophone") + ":";
             // The microphone counts as on only for the two audio modes that include it.
             lblMicrophoneDetail.Text =
-                RecordEnv.UsingAudioInput == enumAudioInput.MixAndMicrophoneWithPriority ||
-                RecordEnv.UsingAudioInput == enumAudioInput.MixSoundCard_and_MicrophoneWithPriority ?
+                RecordEnv.UsingAudioInput == enumAudioInput.Microphone ||
+                RecordEnv.UsingAudioInput == enumAudioInput.Both ?
                 Lang.Get("ON") : Lang.Get("OFF");
             lblHotkeyTitle.Text = Lang.Get("Hotkey") + ":";
 

@@ -2,7 +2,6 @@ using Zenvitor.CommUtilities;
 using Zenvitor.OnlineRecorder.BaseForms;
 using Zenvitor.OnlineRecorder.Controls;
 using Zenvitor.OnlineRecorder.Edit;
-using Zenvitor.OnlineRecorder.Util;
 using Zenvitor.Utils.Record;
 using log4net;
 using System;
@@ -165,7 +164,7 @@ namespace Zenvitor.OnlineRecorder
                 btnHideCam.Visible = btnHideCam.Enabled = true;
                 btnCamSettings.Visible = btnCamSettings.Enabled = true;
             }
-            volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.No);
+            volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.None);
             // StopOnce is armed here, on load, and not in the constructor. It is cleared only by
             // the guest time limit.
             StopOnce = true;
@@ -437,13 +436,13 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnRecStart(string sessionID)
         {
-            this.SafeInvokeCallback(new Action(() =>
+            this.SafeInvokeCallback(new FormCallback(() =>
             {
                 btnPauseRec.Enabled = btnStopRec.Enabled = true;
-                volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.No);
+                volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.None);
                 // Rec.Options.AudioInput decides whether the meter runs. RecordEnv.UsingAudioInput
                 // only controls whether the volume slider is enabled.
-                if (Rec.Options.AudioInput == enumAudioInput.No)
+                if (Rec.Options.AudioInput == enumAudioInput.None)
                 {
                     picVuMeter.Image = ResMgr.Table.NoSound;
                     noAudio = true;
@@ -460,7 +459,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnRecRecording(string sessionID, long millisecond, long dataSize)
         {
-            this.SafeInvokeCallback(new Action(() =>
+            this.SafeInvokeCallback(new FormCallback(() =>
             {
                 recCtrl.LastUpdateTime = millisecond;
                 AfterThreeMinutesStopRecording(millisecond);
@@ -469,7 +468,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnRecPaused(string sessionID, long millisecond)
         {
-            this.SafeInvokeCallback(new Action(() =>
+            this.SafeInvokeCallback(new FormCallback(() =>
             {
                 Paused = true;
                 btnPauseRec.Enabled = true;
@@ -480,7 +479,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnRecResumed(string sessionID)
         {
-            this.SafeInvokeCallback(new Action(() =>
+            this.SafeInvokeCallback(new FormCallback(() =>
             {
                 Paused = false;
                 btnPauseRec.Enabled = true;
@@ -492,7 +491,7 @@ namespace Zenvitor.OnlineRecorder
             // Handlers are removed on the calling thread before anything is marshalled. That way
             // no progress or pause event queued after stopping reaches this form again.
             UnBindRecEvents();
-            this.SafeInvokeCallback(new Action(() =>
+            this.SafeInvokeCallback(new FormCallback(() =>
             {
                 waveDataTimer.Stop();
                 editCtrlFrm?.DoClose();
@@ -501,7 +500,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void InitVolume()
         {
-            volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.No);
+            volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.None);
 
             if (volumeHCtrl.Visible)
             {
@@ -530,11 +529,11 @@ namespace Zenvitor.OnlineRecorder
         private int GetAudioVolume()
         {
             // With no audio input, 0 is returned without touching any device.
-            if (RecordEnv.UsingAudioInput == enumAudioInput.No)
+            if (RecordEnv.UsingAudioInput == enumAudioInput.None)
                 return 0;
             var useMic = RecordEnv.UsingAudioInput == enumAudioInput.Microphone;
             var device = useMic ? RecordEnv.UsingMicrophoneDevice : RecordEnv.UsingSystemSoundDevice;
-            var deviceType = useMic ? enumAudioDeviceType.Microphone : enumAudioDeviceType.StereoMix;
+            var deviceType = useMic ? enumAudioDeviceType.Recording : enumAudioDeviceType.Playback;
 
             // Reading the volume also unmutes the device. A muted input would otherwise record
             // silence while the slider shows a level.
@@ -552,7 +551,7 @@ namespace Zenvitor.OnlineRecorder
             if (volume < 0 || volume > 100)
                 return;
 
-            if (RecordEnv.UsingAudioInput == enumAudioInput.No)
+            if (RecordEnv.UsingAudioInput == enumAudioInput.None)
                 return;
             var useMic = RecordEnv.UsingAudioInput == enumAudioInput.Microphone;
 
@@ -560,11 +559,11 @@ namespace Zenvitor.OnlineRecorder
             {
                 if (useMic)
                 {
-                    RecAudio.VolumeSet(enumAudioDeviceType.Microphone, (int)volume);
+                    RecAudio.VolumeSet(enumAudioDeviceType.Recording, (int)volume);
                 }
                 else
                 {
-                    RecAudio.VolumeSet(enumAudioDeviceType.StereoMix, (int)volume);
+                    RecAudio.VolumeSet(enumAudioDeviceType.Playback, (int)volume);
                 }
             }
             catch (Exception ex)

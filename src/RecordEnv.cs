@@ -14,6 +14,7 @@ namespace Zenvitor.OnlineRecorder
     static class RecordEnv
     {
         private static ILog log = LogManager.GetLogger(typeof(RecordEnv));
+        public static string DefaultTempDir { get { return System.IO.Path.GetTempPath(); } }
         public static string[] PresetRegions
         {
             get
@@ -396,7 +397,7 @@ namespace Zenvitor.OnlineRecorder
             else if (!HasPlaybackDevice)   //枚举设备结果上层Bug导致映音和混音模式了无效，改掉。
             {
                 if (AppConfig.RecAudioInput == enumAudioInput.System.ToString()
-                    || AppConfig.RecAudioInput == enumAudioInput.Mix.ToString())
+                    || AppConfig.RecAudioInput == enumAudioInput.Both.ToString())
                 {
                     AppConfig.RecAudioInput = enumAudioInput.Microphone.ToString();
                 }
@@ -405,7 +406,7 @@ namespace Zenvitor.OnlineRecorder
             {
                 // Without a recording device, Microphone and Mix inputs fall back to System sound.
                 if (AppConfig.RecAudioInput == enumAudioInput.Microphone.ToString()
-                    || AppConfig.RecAudioInput == enumAudioInput.Mix.ToString())
+                    || AppConfig.RecAudioInput == enumAudioInput.Both.ToString())
                 {
                     AppConfig.RecAudioInput = enumAudioInput.System.ToString();
                 }

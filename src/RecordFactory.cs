@@ -20,7 +20,7 @@ namespace Zenvitor.OnlineRecorder
                 case enumRecType.FullScreen:
                     rec = new FullScreenRecord();
                     break;
-                case enumRecType.Camera:
+                case enumRecType.Webcam:
                     rec = new WebcamRecord();
                     break;
                 default:

@@ -1103,20 +1103,17 @@ namespace Zenvitor.OnlineRecorder
                 return;
             }
 
-            for (int i = 0; i < RecordEnv.PresetRegions.Length; ++i)
+            for (int i = 0; i < pSizes.Items.Count; ++i)
             {
-                var regionTitle = RecordEnv.PresetRegions[i];
+                var regionTitle = pSizes.Items[i].ToString();
                 if (!presetSizes.ContainsKey(regionTitle))
                     continue;
                 var size = presetSizes[regionTitle];
                 if (size == RelatedRegionSelForm.SelectedRegion.Size)
                 {
-                    // Preset items start at index 2, after "custom" (0) and "full screen" (1), so
-                    // PresetRegions[i] maps to item i + 2. This holds only while
-                    // RefreshPresetSizes adds every preset in PresetRegions order. A preset it
-                    // skips (too large for the screen, or the 854x480 entry it moves) shifts the
-                    // items, and the range check only keeps the index inside the list.
-                    int index = i + 2;
+                    // The items are looked up by their own text, so skipped or moved presets
+                    // do not shift the index.
+                    int index = i;
                     if (index >= 0 && index < pSizes.Items.Count)
                         pSizes.SelectedIndex = index;
                     return;

@@ -1,8 +1,6 @@
 using System.Windows;
 using log4net;
 using Zenvitor.CommUtilities;
-using Zenvitor.CommUtilities.Win32;
-using Zenvitor.CommUtilities.CloudApi;
 
 
 namespace Zenvitor.OnlineRecorder

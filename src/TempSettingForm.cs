@@ -308,6 +308,4 @@ namespace Zenvitor.OnlineRecorder
 
         #endregion Windows Form Designer generated code
     }
-
-    public delegate void FormCallback();
 }

@@ -1,10 +1,8 @@
 using System;
 using Zenvitor.CommUtilities;
 using Zenvitor.OnlineRecorder.Utils;
-using CloudMonitor;
 using Zenvitor.Net.Upload.CloudService.Common;
 using Zenvitor.Utils.Record;
-using Zenvitor.CommUtilities.Locale;
 using System.IO;
 using System.Windows.Forms;
 

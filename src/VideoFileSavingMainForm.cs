@@ -122,17 +122,7 @@ namespace Zenvitor.OnlineRecorder
             this.SafeBeginInvokeCallback(() =>
             {
                 btnStop.Enabled = false;
-                if (MessageBoxForm.Show(this,
-                    Lang.Get("CancelConfirm"), Lang.Get("CommConfirm"),
-                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-                {
-                    return;
-                }
-
-                log.Info("User canceling converting.");
-                btnStop.Enabled = false;
-                UserCanceled = true;
-                DialogResult = DialogResult.Cancel;
+                DialogResult = UserCanceled ? DialogResult.Cancel : DialogResult.OK;
             });
         }
 

@@ -262,6 +262,7 @@ namespace Zenvitor.OnlineRecorder {
             // Clears the singleton so that Instance creates a new form after this one has closed.
             instance = null;
             LanguageHelper.LanguageChanged -= OnLanguageChanged;
+            FileSaveNewForm.GetClipTime -= this.GetClipTime;
 
             this.videoInfo?.Dispose();
             this.videoPlayer?.Dispose();
@@ -387,7 +388,7 @@ namespace Zenvitor.OnlineRecorder {
                     FileSaveNewForm.ShowUploadVideo(this, videoFile, true);
 
                     if (Account.IsVipExpired) {
-                        VipReminderForm.ShowReminder(this);
+                        LoginReminderForm.ShowReminder(this);
                     }
                 }
             });
@@ -880,15 +881,15 @@ namespace Zenvitor.OnlineRecorder {
         }
 
         /// <summary>
-        /// Returns true if signed in, or if the user chose neither Skip nor SignUp. Returns false
-        /// on Skip, or when SignUp ends without a login.
+        /// Returns true if signed in, or if the user chose NextTime. Returns false when the tip is
+        /// closed without a choice (None), or when SignUp ends without a login.
         /// </summary>
         private bool ShowSignUpTip() {
             if (!Account.IsLogined) {
                 var form = new SignUpTipForm();
                 form.ShowDialog(this);
                 var act = form.SelectedAct;
-                if (act == SignUpTipForm.Act.Skip) {
+                if (act == SignUpTipForm.Act.None) {
                     return false;
                 } else if (act == SignUpTipForm.Act.SignUp) {
                     if (!Account.IsLogined) {
@@ -928,7 +929,7 @@ namespace Zenvitor.OnlineRecorder {
         }
 
         private void ShowTipMask2() {
-            var tipForm = new VideoPlayTipForm2();
+            var tipForm = new VideoPlayTipForm();
             tipForm.Bounds = this.Bounds;
 
             tipForm.TargetPoint1 = this.PointToClient(progressBar.PointToScreen(progressBar.LeftProgressPoint));
@@ -962,7 +963,7 @@ namespace Zenvitor.OnlineRecorder {
                 VideoUploadingForm.ShowVideoUploadingForm(this, this.VideoFile, showSave);
 
                 if (Account.IsVipExpired) {
-                    VipReminderForm.ShowReminder(this);
+                    LoginReminderForm.ShowReminder(this);
                 }
             });
         }
@@ -983,7 +984,7 @@ namespace Zenvitor.OnlineRecorder {
                     if (isLogin) {
                         Account.DisplayAccount(0);
                     } else {
-                        VipReminderForm.ShowReminder(this);
+                        LoginReminderForm.ShowReminder(this);
                     }
                 });
             }

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Zenvitor.OnlineRecorder.Controls;
-using Zenvitor.OnlineRecorder.LibIntegration;
 using Zenvitor.CommUtilities;
 using Zenvitor.OnlineRecorder.Utils;
 using Zenvitor.Utils.Record;
-using Zenvitor.Utils.Record.Version;
 
 namespace Zenvitor.OnlineRecorder
 {

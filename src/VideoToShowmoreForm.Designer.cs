@@ -29,8 +29,8 @@ namespace Zenvitor.OnlineRecorder
 		private void InitializeComponent()
 		{
 			this.rtxtPin = new Zenvitor.OnlineRecorder.Controls.RoundTextBox();
-			this.rddName = new Zenvitor.OnlineRecorder.Controls.RoundDropDown();
-			this.rddUser = new Zenvitor.OnlineRecorder.Controls.RoundDropDown();
+			this.rddName = new Zenvitor.OnlineRecorder.Controls.RoundDropDownList();
+			this.rddUser = new Zenvitor.OnlineRecorder.Controls.RoundDropDownList();
 			this.lblPin = new System.Windows.Forms.Label();
 			this.lblName = new System.Windows.Forms.Label();
 			this.lblUser = new System.Windows.Forms.Label();
@@ -157,8 +157,8 @@ namespace Zenvitor.OnlineRecorder
 
 		#endregion
 		private Controls.RoundTextBox rtxtPin;
-		private Controls.RoundDropDown rddName;
-		private Controls.RoundDropDown rddUser;
+		private Controls.RoundDropDownList rddName;
+		private Controls.RoundDropDownList rddUser;
 		private System.Windows.Forms.Label lblPin;
 		private System.Windows.Forms.Label lblName;
 		private System.Windows.Forms.Label lblUser;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.OnlineRecorder.Utils;
-using Zenvitor.Utils.Helper;
 
 namespace Zenvitor.OnlineRecorder.Controls {
 	/// <summary>

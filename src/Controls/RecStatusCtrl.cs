@@ -4,7 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Zenvitor.CommUtilities;
 using Zenvitor.OnlineRecorder.Utils;
-using Zenvitor.Utils.Helper;
 using Zenvitor.ScreenCaptureImage;
 
 namespace Zenvitor.OnlineRecorder.Controls {

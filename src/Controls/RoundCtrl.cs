@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Zenvitor.Utils.Helper;
 using Zenvitor.ScreenCaptureImage;
 using Zenvitor.OnlineRecorder.Utils;
 namespace Zenvitor.OnlineRecorder.Controls {

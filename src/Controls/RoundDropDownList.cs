@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Zenvitor.Utils.Helper;
 
 namespace Zenvitor.OnlineRecorder.Controls {
 	/// <summary>
@@ -23,6 +22,19 @@ namespace Zenvitor.OnlineRecorder.Controls {
 
 		[DefaultValue(false)]
 		public bool AdjustDropDownWidth { get; set; }
+
+		/// <summary>
+		/// A read-only list shows its selection but cannot be dropped down.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool ReadOnly {
+			get {
+				return !comboBox.Enabled;
+			}
+			set {
+				comboBox.Enabled = !value;
+			}
+		}
 
 		public RoundDropDownList() {
 			InitializeComponent();

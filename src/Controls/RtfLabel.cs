@@ -9,7 +9,7 @@ namespace Zenvitor.OnlineRecorder.Controls
     /// Rich text box that fits its width, then its height, to its text, bounded by MinSize and
     /// MaxSize.
     /// </summary>
-    public class AutoSizeTextBox : RichTextBox
+    public class RtfLabel : RichTextBox
     {
         private StringFormat strFormat = new StringFormat();
         public StringFormat StrFormat
@@ -21,7 +21,7 @@ namespace Zenvitor.OnlineRecorder.Controls
 
         public Size MaxSize { get; set; }
 
-        public AutoSizeTextBox()
+        public RtfLabel()
             : base()
         {
             InitializeComponent();

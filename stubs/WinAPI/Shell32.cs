@@ -1,0 +1,77 @@
+// Stand-in for the maker's Windows shell wrapper (Zenvitor.WinAPI Shell32.SHFileOperation and its
+// types): FO_DELETE deletes the named files (there is no recycle bin here); other operations are
+// not supported.
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using log4net;
+
+namespace Zenvitor.WinAPI
+{
+    public enum FILEOP_FUNK : uint
+    {
+        FO_MOVE = 1,
+        FO_COPY = 2,
+        FO_DELETE = 3,
+        FO_RENAME = 4
+    }
+
+    [Flags]
+    public enum FILEOP_FLAGS : ushort
+    {
+        FOF_NOCONFIRMATION = 0x10,
+        FOF_ALLOWUNDO = 0x40
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct SHFILEOPSTRUCT
+    {
+        public IntPtr hwnd;
+        public FILEOP_FUNK wFunc;
+        public string pFrom;
+        public string pTo;
+        public FILEOP_FLAGS fFlags;
+    }
+
+    public static class Shell32
+    {
+        private static ILog log = LogManager.GetLogger(typeof(Shell32));
+
+        /// <summary>
+        /// pFrom holds one or more names, each ended by '\0'. Returns 0 on success, otherwise
+        /// an error code (1 for an operation other than FO_DELETE, 2 when a file could not be deleted).
+        /// </summary>
+        public static int SHFileOperation(ref SHFILEOPSTRUCT op)
+        {
+            if (op.wFunc != FILEOP_FUNK.FO_DELETE)
+            {
+                return 1;
+            }
+            int result = 0;
+            foreach (string name in (op.pFrom ?? "").Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                try
+                {
+                    if (Directory.Exists(name))
+                    {
+                        Directory.Delete(name, true);
+                    }
+                    else if (File.Exists(name))
+                    {
+                        File.Delete(name);
+                    }
+                    else
+                    {
+                        result = 2;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    log.ErrorFormat("Failed to delete {0}, {1}.", name, ex.Message);
+                    result = 2;
+                }
+            }
+            return result;
+        }
+    }
+}

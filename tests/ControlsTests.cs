@@ -1,0 +1,77 @@
+using System;
+using Zenvitor.OnlineRecorder.Controls;
+using Xunit;
+
+namespace Zenvitor.OnlineRecorder.Tests
+{
+    public class ControlsTests
+    {
+        private class ClickableCheckBox : CustomCheckBox
+        {
+            public void Click()
+            {
+                OnClick(EventArgs.Empty);
+            }
+        }
+
+        [Fact]
+        public void SizeBoxKeepsItsValueInRangeTellsEachChangeOnceAndTakesShownSizesSilently()
+        {
+            var box = new RoundNumberic { MinValue = 2, MaxValue = 1920 };
+            int changes = 0;
+            box.NumValueChanged += (s, e) => changes++;
+
+            box.NumValue = 5000;
+            Assert.Equal(1920, box.NumValue);
+            box.NumValue = 1920;
+            box.NumValue = 0;
+            Assert.Equal(2, box.NumValue);
+            Assert.Equal("2", box.Text);
+            Assert.Equal(2, changes);
+
+            // The region was moved: the box shows its size without calling back.
+            box.SetText("800");
+            Assert.Equal(800, box.NumValue);
+            Assert.Equal("800", box.Text);
+            box.MaxValue = 600;
+            Assert.Equal(600, box.NumValue);
+            Assert.Equal(2, changes);
+        }
+
+        [Fact]
+        public void CheckBoxClickChecksAndClearsOnlyWhenAllowedRaisingOncePerChange()
+        {
+            var box = new ClickableCheckBox();
+            int changes = 0;
+            box.IsCheckedChanged += (s, e) => changes++;
+
+            box.Click();
+            box.Click();
+            Assert.False(box.IsChecked);
+            Assert.Equal(2, changes);
+
+            // A radio-like box (audio input, webcam choice) stays checked when clicked again.
+            box.UnCheckByClick = false;
+            box.Click();
+            box.Click();
+            box.IsChecked = true;
+            Assert.True(box.IsChecked);
+            Assert.Equal(3, changes);
+        }
+
+        [Fact]
+        public void VolumeSliderKeepsItsValueInRangeAndTellsEachChange()
+        {
+            var slider = new VolumeHCtrl { Minimum = 0, Maximum = 100 };
+            int changes = 0;
+            slider.ValueChanged += (s, e) => changes++;
+
+            slider.Value = 150;
+            Assert.Equal(100, slider.Value);
+            slider.Value = 100;
+            slider.Value = -5;
+            Assert.Equal(0, slider.Value);
+            Assert.Equal(2, changes);
+        }
+    }
+}

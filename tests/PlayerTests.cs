@@ -1,0 +1,295 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Zenvitor.CommUtilities;
+using Zenvitor.Net.Upload;
+using Zenvitor.Net.Upload.CloudService.Common;
+using Zenvitor.OnlineRecorder.Controls;
+using Zenvitor.OnlineRecorder.WXFFMPEG;
+
+namespace Zenvitor.OnlineRecorder.Tests
+{
+    public class PlayerTests : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        /// <summary>
+        /// The player opens the sign-in reminder (modal) for users without a paid plan: close it.
+        /// </summary>
+        public PlayerTests()
+        {
+            AppConfig.ShowPlayerTipMask = false;
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is LoginReminderForm)
+                    {
+                        f.Close();
+                        break;
+                    }
+                }
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+        }
+
+        [Fact]
+        public void PlayerShowsTheVideoPlaysPausesSeeksAndMarksASelection()
+        {
+            var file = MakeVideo(4);
+            var form = new VideoPlayForm { Independent = true };
+            try
+            {
+                form.VideoFile = file;
+                form.Show();
+                var player = Get<VideoPlayer>(form, "videoPlayer");
+                var bar = Get<PlayerProgressBar>(form, "progressBar");
+                Assert.InRange(player.TotalDuration, 3900, 4100);
+                Pump(() => Get<Label>(form, "lblCurTime").Text != "00:00:00", 5000);
+                Assert.Equal(VideoPlayer.PlayState.Playing, player.CurPlayState);
+                Assert.Equal("00:00:04", Get<Label>(form, "lblTotalTime").Text);
+
+                Call(form, "btnPlay_Click", null, EventArgs.Empty);
+                Assert.Equal(VideoPlayer.PlayState.Paused, player.CurPlayState);
+
+                // Click at three quarters of the bar: playback goes on from there.
+                var track = bar.RightProgressPoint.X - bar.LeftProgressPoint.X;
+                Mouse(bar, "OnMouseDown", bar.LeftProgressPoint.X + track * 3 / 4);
+                Assert.Equal(VideoPlayer.PlayState.Playing, player.CurPlayState);
+                Pump(() => false, 300);
+                player.UpdatePlayTime();
+                Assert.Equal("00:00:03", Get<Label>(form, "lblCurTime").Text);
+                Pump(() => player.CurPlayState == VideoPlayer.PlayState.Stopped, 5000);
+
+                // Drag the start gripper to a quarter: the selection is 1 s to 4 s.
+                int x = bar.LeftProgressPoint.X;
+                Mouse(bar, "OnMouseDown", x);
+                Mouse(bar, "OnMouseMove", x + track / 4);
+                Mouse(bar, "OnMouseUp", x + track / 4);
+                long start, duration;
+                FileSaveNewForm.GetClipRange(true, out start, out duration);
+                Assert.InRange(start, 950, 1050);
+                Assert.InRange(start + duration, 3950, 4000);
+                FileSaveNewForm.GetClipRange(false, out start, out duration);
+                Assert.Equal(-1, duration);
+
+                Assert.NotNull(Get<System.Drawing.Bitmap>(player, "lastFrame"));
+            }
+            finally
+            {
+                form.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SaveAndUploadAskSignedOutUsersToSignIn()
+        {
+            Assert.False(Account.IsLogined);
+            var file = MakeVideo(1);
+            var form = new VideoPlayForm { Independent = true };
+            int asked = 0;
+            MessageBoxForm.TestAnswer = text => { asked++; return DialogResult.OK; };
+            try
+            {
+                form.VideoFile = file;
+                form.Show();
+                Call(form, "btnVideoToSave_Click", null, EventArgs.Empty);
+                Assert.Equal(1, asked);
+                Call(form, "btnVideoToShare_Click", null, EventArgs.Empty);
+                Assert.Equal(2, asked);
+            }
+            finally
+            {
+                MessageBoxForm.TestAnswer = null;
+                form.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SaveFormSavesTheWholeRecordingOrTheSelectedPart()
+        {
+            var file = MakeVideo(4);
+            var dir = Path.Combine(Path.GetTempPath(), "saved_" + Guid.NewGuid().ToString("N"));
+            FileSaveNewForm.GetClipTimeHandler selection = (out long s, out long d, bool all, out double time) =>
+            {
+                time = 4;
+                s = all ? 0 : 1000;
+                d = all ? 4000 : 2000;
+            };
+            FileSaveNewForm.GetClipTime += selection;
+            MessageBoxForm.TestAnswer = text => DialogResult.Yes;
+            try
+            {
+                Assert.Equal(4.0, ProbeDuration(Save(file, dir, false, Path.GetFileNameWithoutExtension(file))), 1);
+                Assert.Equal(2.0, ProbeDuration(Save(file, dir, true, null)), 1);
+            }
+            finally
+            {
+                FileSaveNewForm.GetClipTime -= selection;
+                MessageBoxForm.TestAnswer = null;
+                File.Delete(file);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void UploadPutsTheFileIntoTheCloudAndShowsItsAddressUnlessTheSpaceIsFull()
+        {
+            var file = MakeVideo(1);
+            try
+            {
+                var form = Upload(file);
+                Assert.Equal(UploadStatus.Success, form.Status);
+                Assert.StartsWith(CloudUploader.PlayUrlPrefix, form.txtUrl.Text);
+                var stored = Path.Combine(CloudUploader.StorageDir, form.txtUrl.Text.Substring(CloudUploader.PlayUrlPrefix.Length) + ".mp4");
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(stored));
+                File.Delete(stored);
+                form.Close();
+
+                CloudUploader.Capacity = 0;
+                form = Upload(file);
+                Assert.Equal(UploadStatus.SpaceFull, form.Status);
+            }
+            finally
+            {
+                CloudUploader.Capacity = 2L * 1024 * 1024 * 1024;
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void WebUploadPostsTheRecordingToTheGivenAddressAndDeletesItWhenAsked()
+        {
+            var file = MakeVideo(1);
+            var bytes = File.ReadAllBytes(file);
+            int port = new Random().Next(20000, 40000);
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/upload/");
+            listener.Start();
+            AppConfig.OutputSaveUrl = "http://127.0.0.1:" + port + "/upload/";
+            AppConfig.OutputDelLocalFile = true;
+            try
+            {
+                var publisher = new WebUploadPublisher { OrignalFilePath = file };
+                publisher.Publish(null);
+                var context = listener.GetContext();
+                var body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                context.Response.Close();
+                publisher.UploadTask.Wait(10000);
+
+                Assert.Equal("POST", context.Request.HttpMethod);
+                Assert.Contains("multipart/form-data", context.Request.ContentType);
+                Assert.True(body.Length > bytes.Length);
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                listener.Stop();
+                AppConfig.OutputDelLocalFile = false;
+                AppConfig.OutputSaveUrl = "";
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TheWholeVideoKeepsItsNameAndAPartIsNamedByDateAndTime()
+        {
+            Assert.Equal("rec_1", FileSaveNewForm.GetDefaultFileTitle(Path.Combine("x", "rec_1.mp4"), -1));
+            Assert.Matches(@"^\d{8}_\d{6}$", FileSaveNewForm.GetDefaultFileTitle(Path.Combine("x", "rec_1.mp4"), 2000));
+        }
+
+        private static string Save(string file, string dir, bool useSelection, string expectedTitle)
+        {
+            var form = new FileSaveNewForm(file, useSelection);
+            try
+            {
+                if (expectedTitle != null)
+                {
+                    Assert.Equal(expectedTitle, form.txtName.Text);
+                }
+
+                form.txtFolder.Text = dir;
+                form.cboFormat.SelectedItem = "MP4";
+                form.Show();
+                form.btnSave.PerformClick();
+                Assert.NotNull(form.SavedFilePath);
+                Assert.Equal(form.SavedFilePath, form.txtSavedPath.Text);
+                return form.SavedFilePath;
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        private static VideoUploadingForm Upload(string file)
+        {
+            var form = new VideoUploadingForm(file, true);
+            form.Show();
+            Pump(() => form.Ended, 10000);
+            return form;
+        }
+
+        private static string MakeVideo(int seconds)
+        {
+            var file = Path.Combine(Path.GetTempPath(), "rec_" + Guid.NewGuid().ToString("N") + ".mp4");
+            Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=duration={0}:size=320x240:rate=25 -c:v mpeg4 \"{1}\"", seconds, file));
+            return file;
+        }
+
+        private static double ProbeDuration(string file)
+        {
+            return double.Parse(Run("ffprobe", "-v error -show_entries format=duration -of csv=p=0 \"" + file + "\""), CultureInfo.InvariantCulture);
+        }
+
+        private static string Run(string exe, string args)
+        {
+            var psi = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = Process.Start(psi))
+            {
+                var output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output.Trim();
+            }
+        }
+
+        private static void Pump(Func<bool> done, int timeoutMs)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < timeoutMs)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Call(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        private static void Mouse(Control c, string method, int x)
+        {
+            Call(c, method, new MouseEventArgs(MouseButtons.Left, 1, x, c.Height / 2, 0));
+        }
+    }
+}
