@@ -38,7 +38,6 @@ namespace Zenvitor.OnlineRecorder
             TopMost = true;
             BackColor = Color.White;
             DoubleBuffered = true;
-            Region = CreateShape();
 
             // The layer takes the mouse only while the pointer is over its drawing area, so the
             // toolbars and the rest of the screen stay usable.
@@ -130,6 +129,12 @@ namespace Zenvitor.OnlineRecorder
             {
                 old.Dispose();
             }
+            // Under X11 the region only clips the painting: the window itself is cut to it.
+            using (var matrix = new Matrix())
+            {
+                RectangleF[] scans = Region.GetRegionScans(matrix);
+                RegionSelectForm.ShapeWindow(this, Array.ConvertAll(scans, Rectangle.Round));
+            }
             Invalidate();
         }
 
@@ -220,6 +225,12 @@ namespace Zenvitor.OnlineRecorder
             redoStack.Clear();
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            UpdateShow();
+        }
+
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
@@ -244,7 +255,7 @@ namespace Zenvitor.OnlineRecorder
             base.OnMouseDown(e);
             // A click ends the text being typed; with a tool on it also starts a new element.
             FinishElement();
-            if (e.Button != MouseButtons.Left || !CanDraw)
+            if (e.Button != MouseButtons.Left || !InDrawingArea(PointToScreen(e.Location)))
             {
                 return;
             }
@@ -268,6 +279,12 @@ namespace Zenvitor.OnlineRecorder
             {
                 lockingElement.MoveTo(e.Location);
                 UpdateShow();
+            }
+            else
+            {
+                // The mouse is let go at once when it leaves the drawing area, so a click on a
+                // toolbar right after is not taken.
+                UpdateMouseCapture();
             }
         }
 
@@ -313,9 +330,10 @@ namespace Zenvitor.OnlineRecorder
             mouseTimer.Dispose();
         }
 
-        private bool CanDraw
+        private bool InDrawingArea(Point pt)
         {
-            get { return editMode != EditMode.None && enableEditOperation && Visible; }
+            return editMode != EditMode.None && enableEditOperation && Visible
+                && Bounds.Contains(pt) && !ControlRegion1.Contains(pt) && !ControlRegion2.Contains(pt);
         }
 
         /// <summary>
@@ -350,8 +368,7 @@ namespace Zenvitor.OnlineRecorder
             {
                 return;
             }
-            Point pt = Cursor.Position;
-            bool inArea = CanDraw && Bounds.Contains(pt) && !ControlRegion1.Contains(pt) && !ControlRegion2.Contains(pt);
+            bool inArea = InDrawingArea(Cursor.Position);
             // A drag keeps the mouse until the button is let go, wherever the pointer is.
             if (Capture != inArea && MouseButtons == MouseButtons.None)
             {

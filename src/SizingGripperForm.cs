@@ -18,11 +18,11 @@ namespace Zenvitor.OnlineRecorder
 
         public event EventHandler MouseDownMoving = delegate { };
 
-        public SizingPosition SizingPosition { get; private set; }
+        private readonly SizingPosition sizingPosition;
 
         public SizingGripperForm(SizingPosition position)
         {
-            SizingPosition = position;
+            sizingPosition = position;
 
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
@@ -38,7 +38,7 @@ namespace Zenvitor.OnlineRecorder
         public Rectangle CalculateNewRegion(Rectangle startBounds)
         {
             Point pos = Control.MousePosition;
-            return RegionSizingGripper.CalculateNewRegion(SizingPosition, startBounds,
+            return RegionSizingGripper.CalculateNewRegion(sizingPosition, startBounds,
                 new Size(pos.X - mouseDownPos.X, pos.Y - mouseDownPos.Y), ScreenHelper.GetAllScreenBounds());
         }
 
@@ -75,7 +75,7 @@ namespace Zenvitor.OnlineRecorder
             {
                 e.Graphics.DrawImage(back, ClientRectangle);
             }
-            Image image = RegionSizingGripper.GetGripperImage(SizingPosition);
+            Image image = RegionSizingGripper.GetGripperImage(sizingPosition);
             if (image != null)
             {
                 e.Graphics.DrawImage(image, (Width - image.Width) / 2, (Height - image.Height) / 2, image.Width, image.Height);

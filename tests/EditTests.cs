@@ -38,6 +38,9 @@ namespace Zenvitor.OnlineRecorder.Tests
                 var arrow = form.Elements[1];
                 Assert.Equal(2, form.Elements.Count);
                 Assert.Equal(EditConfig.LineColor, rect.Color);
+                // The layer covers the drawn frame only, not the inside of the rectangle.
+                Assert.True(form.Region.IsVisible(10, 30));
+                Assert.False(form.Region.IsVisible(35, 30));
 
                 form.Undo();
                 Assert.Equal(new[] { rect }, form.Elements);

@@ -33,6 +33,31 @@ namespace Zenvitor.OnlineRecorder.Tests
             Assert.Equal(Rectangle.FromLTRB(400, 200, 1200, 200 + RegionSizingGripper.MinRegionSize), Drag(SizingPosition.BottomCenter, 0, -2000));
         }
 
+        [Fact]
+        public void WebcamPreviewPreparesTheFirstCameraAndTakesTheChosenFrameSize()
+        {
+            using (var preview = new WebcamPreviewForm())
+            {
+                var camera = Zenvitor.Utils.Record.RecWebcam.WebCamDevices[0];
+                try
+                {
+                    preview.PrepareForRecord();
+                    Assert.Same(camera, preview.SelectedWebCamDevice);
+                    Assert.NotNull(preview.SelectedDevicePropterty);
+
+                    // A frame size chosen on the toolbar reaches the device and the preview's shape.
+                    var wide = System.Array.Find(camera.DeviceProperties, p => p.FrameSize == new Size(1280, 720));
+                    preview.SelectedDevicePropterty = wide;
+                    Assert.Same(wide, camera.SelectedProperty);
+                    Assert.InRange(System.Math.Abs(preview.Width * 9 - preview.Height * 16), 0, 50);
+                }
+                finally
+                {
+                    camera.SelectedProperty = camera.DeviceProperties[0];
+                }
+            }
+        }
+
         static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -78,7 +103,8 @@ namespace Zenvitor.OnlineRecorder.Tests
                 }
                 finally
                 {
-                    prepareForm.Hide();
+                    prepareForm.Close();
+                    regionForm.Close();
                     // The toolbar hooks RecordHelper's static events; a test's toolbar must not stay on them.
                     foreach (FieldInfo f in typeof(RecordHelper).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
                     {

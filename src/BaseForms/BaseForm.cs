@@ -60,11 +60,11 @@ namespace Zenvitor.OnlineRecorder.BaseForms
         /// <summary>
         /// Cancels a close the user asked for while DisableUserClose is set. This runs before the
         /// derived forms' OnClosing cleanup looks at e.Cancel. (Mono passes no close reason here:
-        /// any close not made by DoClose counts as the user's.)
+        /// any close not made by DoClose, or by a modal form's DialogResult, counts as the user's.)
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
-            if (DisableUserClose && !closingByProgram)
+            if (DisableUserClose && !closingByProgram && !(Modal && DialogResult != DialogResult.None))
             {
                 FormClosingEventArgs fe = e as FormClosingEventArgs;
                 if (fe == null || fe.CloseReason == CloseReason.UserClosing)

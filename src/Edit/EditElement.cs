@@ -74,9 +74,10 @@ namespace Zenvitor.OnlineRecorder.Edit
 
         /// <summary>
         /// Adds a polygon turning the same way as every other one, so overlapping figures of a
-        /// path filled with FillMode.Winding join instead of cancelling each other.
+        /// path filled with FillMode.Winding join instead of cancelling each other; a hole turns
+        /// the other way and cuts itself out.
         /// </summary>
-        protected static void AddFigure(GraphicsPath path, PointF[] pts)
+        protected static void AddFigure(GraphicsPath path, PointF[] pts, bool hole = false)
         {
             float area = 0;
             for (int i = 0; i < pts.Length; i++)
@@ -84,7 +85,7 @@ namespace Zenvitor.OnlineRecorder.Edit
                 PointF a = pts[i], b = pts[(i + 1) % pts.Length];
                 area += a.X * b.Y - b.X * a.Y;
             }
-            if (area < 0)
+            if (hole ? area > 0 : area < 0)
             {
                 Array.Reverse(pts);
             }
@@ -128,29 +129,32 @@ namespace Zenvitor.OnlineRecorder.Edit
 
         public override GraphicsPath GetOutline()
         {
-            var path = new GraphicsPath(FillMode.Alternate);
+            var path = new GraphicsPath(FillMode.Winding);
             RectangleF box = RectangleF.FromLTRB(Math.Min(start.X, end.X), Math.Min(start.Y, end.Y), Math.Max(start.X, end.X), Math.Max(start.Y, end.Y));
             RectangleF outer = RectangleF.Inflate(box, Width / 2f, Width / 2f);
             RectangleF inner = RectangleF.Inflate(box, -Width / 2f, -Width / 2f);
-            AddBox(path, outer);
+            AddFigure(path, BoxPoints(outer));
             // A box narrower than the line is filled whole.
             if (inner.Width > 0 && inner.Height > 0)
             {
-                AddBox(path, inner);
+                AddFigure(path, BoxPoints(inner), true);
             }
             return path;
         }
 
-        private void AddBox(GraphicsPath path, RectangleF box)
+        private PointF[] BoxPoints(RectangleF box)
         {
-            if (ellipse)
+            if (!ellipse)
             {
-                path.AddEllipse(box);
+                return new PointF[] { box.Location, new PointF(box.Right, box.Top), new PointF(box.Right, box.Bottom), new PointF(box.Left, box.Bottom) };
             }
-            else
+            var pts = new PointF[72];
+            for (int i = 0; i < pts.Length; i++)
             {
-                path.AddRectangle(box);
+                double angle = i * Math.PI * 2 / pts.Length;
+                pts[i] = new PointF(box.X + box.Width / 2 * (1 + (float)Math.Cos(angle)), box.Y + box.Height / 2 * (1 + (float)Math.Sin(angle)));
             }
+            return pts;
         }
     }
 
