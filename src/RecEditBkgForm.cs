@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using log4net;
 using Zenvitor.OnlineRecorder.BaseForms;
@@ -267,6 +269,8 @@ namespace Zenvitor.OnlineRecorder
                 text.Editing = true;
                 // The typed keys come to this window.
                 Activate();
+                Focus();
+                SetKeyboardFocus(true);
             }
             SetElementLock(element);
             UpdateShow();
@@ -351,6 +355,7 @@ namespace Zenvitor.OnlineRecorder
             if (text != null)
             {
                 text.Editing = false;
+                SetKeyboardFocus(false);
             }
             if (element.IsEmpty)
             {
@@ -373,6 +378,44 @@ namespace Zenvitor.OnlineRecorder
             if (Capture != inArea && MouseButtons == MouseButtons.None)
             {
                 Capture = inArea;
+            }
+        }
+
+        [DllImport("libX11.so.6")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+        /// <summary>
+        /// Under X11 with no window manager, activating a window leaves the keyboard with the
+        /// window under the pointer, which is not this one where nothing is drawn. So the
+        /// keyboard is given to this window while a text is typed, and back to the pointer
+        /// (PointerRoot, 1) after. Anywhere else this does nothing.
+        /// </summary>
+        private void SetKeyboardFocus(bool toThis)
+        {
+            Assembly winForms = typeof(Form).Assembly;
+            Type xplat = winForms.GetType("System.Windows.Forms.XplatUIX11");
+            Type hwndType = winForms.GetType("System.Windows.Forms.Hwnd");
+            if (xplat == null || hwndType == null || !IsHandleCreated)
+            {
+                return;
+            }
+            try
+            {
+                var display = (IntPtr)xplat.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                IntPtr window = (IntPtr)1;
+                if (toThis)
+                {
+                    object hwnd = hwndType.GetMethod("ObjectFromHandle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { Handle });
+                    window = (IntPtr)hwndType.GetField("whole_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hwnd);
+                }
+                if (display != IntPtr.Zero)
+                {
+                    XSetInputFocus(display, window, 1, IntPtr.Zero);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Warn("Keyboard focus not set: " + ex.Message);
             }
         }
 
