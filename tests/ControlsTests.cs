@@ -73,5 +73,17 @@ namespace Zenvitor.OnlineRecorder.Tests
             Assert.Equal(0, slider.Value);
             Assert.Equal(2, changes);
         }
+
+        [Fact]
+        public void RtfLabelGrowsToShowEveryLineOfATextSetAtOnce()
+        {
+            // As the "Are you ready?" dialog sets it: the font while the text is one line, then three lines.
+            using (var label = new RtfLabel { Text = "Message text" })
+            {
+                label.Font = Fonts.Font14;
+                label.Text = "Pause/resume recording Ctrl+Alt+F3\nStop recording Ctrl+Alt+F2\nShow/hide the toolbar Ctrl+Alt+F4";
+                Assert.True(label.Height >= 3 * label.Font.Height, "height " + label.Height);
+            }
+        }
     }
 }

@@ -34,6 +34,10 @@ namespace Zenvitor.OnlineRecorder.Controls {
 		protected override void OnMeasureItem(MeasureItemEventArgs e) {
 			base.OnMeasureItem(e);
 			e.ItemHeight = Font.Height + DpiHelper.GetScaledValue(8, ScaleXY.Y);
+			// Mono sizes a list of up to MaxDropDownItems rows by ItemHeight, not by the measured rows.
+			if (ItemHeight != e.ItemHeight) {
+				ItemHeight = e.ItemHeight;
+			}
 		}
 
 		protected override void OnDrawItem(DrawItemEventArgs e) {

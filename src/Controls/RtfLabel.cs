@@ -130,8 +130,8 @@ namespace Zenvitor.OnlineRecorder.Controls
                     this.Width = sizeToFit.Width;
                 }
 
-                // A trailing newline starts an empty line that the width alone does not reflect.
-                if (this.Text.EndsWith("\n"))
+                // Each newline starts another line that the width alone does not reflect.
+                if (this.Text.Contains("\n"))
                 {
                     updateHeight = true;
                 }

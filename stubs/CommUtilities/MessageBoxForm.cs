@@ -29,6 +29,13 @@ namespace Zenvitor.CommUtilities
             }
             using (var form = new MessageBoxForm(text, caption, buttons, icon, showCheckBox, isChecked))
             {
+                // An owner that is hidden or off screen (the main window waits at -32000,-32000)
+                // would put the modal box out of sight: it is centred on the screen then.
+                var ownerControl = owner as Control;
+                if (ownerControl == null || !ownerControl.Visible || !SystemInformation.VirtualScreen.IntersectsWith(ownerControl.RectangleToScreen(ownerControl.ClientRectangle)))
+                {
+                    form.StartPosition = FormStartPosition.CenterScreen;
+                }
                 var result = form.ShowDialog(owner);
                 if (showCheckBox)
                 {
