@@ -433,6 +433,8 @@ namespace Zenvitor.OnlineRecorder
                 this.notifyIcon.Icon = ResMgr.Table.Unrecord;
 
                 ShowRecErrorMessage(erroCode, message);
+                // The prepare toolbar comes back, as after a finished recording.
+                StartOver();
             });
         }
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using log4net;
 using Zenvitor.Utils.Record;
 
@@ -158,11 +161,19 @@ namespace Zenvitor.OnlineRecorder
         }
 
         /// <summary>
-        /// At exit: stops the recording and every webcam preview started here.
+        /// At exit: stops the recording and every webcam preview started here. The recorder's stop
+        /// events are handled on this (the interface) thread, so they are let through until the
+        /// recording has ended.
         /// </summary>
         public static void StopAll()
         {
             StopRecording();
+            var waited = Stopwatch.StartNew();
+            while (Rec.Status != enumRecStatus.Null && waited.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
             foreach (var device in previewingDevices.ToArray())
             {
                 StopWebcamDevicePreview(device);

@@ -1,0 +1,324 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using Zenvitor.CommUtilities;
+using Zenvitor.Utils.Record;
+
+namespace Zenvitor.OnlineRecorder.Tests
+{
+    /// <summary>
+    /// The recording jobs as the program joins them: the prepare toolbar with its region frame,
+    /// RecordHelper, the record classes and the main window's tray items and hotkeys. The files
+    /// are checked with ffprobe/ffmpeg.
+    /// </summary>
+    public class RecordingTests : IDisposable
+    {
+        static readonly Rectangle Region = new Rectangle(100, 100, 320, 240);
+        readonly RecordPrepareForm prepare = new RecordPrepareForm();
+        readonly RegionSelectForm frame = new RegionSelectForm();
+        readonly WebcamPreviewForm camera = new WebcamPreviewForm();
+        readonly System.Collections.Generic.List<string> files = new System.Collections.Generic.List<string>();
+
+        public RecordingTests()
+        {
+            RecordEnv.InitRecorder();
+            AppConfig.RecShowHotkeyReminder = false;
+            AppConfig.RecShowCountdown = false;
+            AppConfig.RecShowRecordingToolbar = true;
+            AppConfig.OutputVideoFileFormat = "MP4";
+            AppConfig.RecAudioInput = "None";
+            AppConfig.HotkeyEnabled = true;
+            AppConfig.HotkeyRecStart = "Ctrl+Alt+F1";
+            AppConfig.HotkeyRecStop = "Ctrl+Alt+F2";
+            AppConfig.HotkeyRecPauseResume = "Ctrl+Alt+F3";
+            AppConfig.HotkeyRecToolbarShowHide = "Ctrl+Alt+F4";
+            Account.SetStateForTest(false, false);
+            prepare.RelatedRegionSelForm = frame;
+            prepare.RelatedWebcamPreviewForm = camera;
+            prepare.RecMode = RecordMode.Screen;
+            prepare.ShowForm(true);
+            frame.SelectedRegion = Region;
+        }
+
+        public void Dispose()
+        {
+            if (Rec.Status != enumRecStatus.Null)
+            {
+                RecordHelper.CancelRecording();
+                WaitFor(() => Rec.Status == enumRecStatus.Null, 5000);
+            }
+            Account.SetStateForTest(false, false);
+            prepare.Close();
+            frame.Close();
+            camera.Close();
+            files.ForEach(File.Delete);
+        }
+
+        static bool WaitFor(Func<bool> done, int ms)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (sw.ElapsedMilliseconds > ms)
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        static void Pump(int ms)
+        {
+            WaitFor(() => false, ms);
+        }
+
+        /// <summary>
+        /// Starts through the prepare toolbar's Start (or the given action), records for ms, stops
+        /// with the given action and gives the finished file.
+        /// </summary>
+        string Record(Action start, int ms, Action stop, Action whileRecording = null)
+        {
+            string before = Latest();
+            start();
+            Assert.True(WaitFor(() => Rec.Status == enumRecStatus.Running, 10000), "recording did not start");
+            Assert.True(RecordHelper.IsRecording);
+            Pump(ms);
+            if (whileRecording != null)
+            {
+                whileRecording();
+            }
+            stop();
+            Assert.True(WaitFor(() => Rec.Status == enumRecStatus.Null, 20000), "recording did not end");
+            string file = Latest();
+            Assert.NotEqual(before, file);
+            files.Add(file);
+            return file;
+        }
+
+        static string Latest()
+        {
+            var dir = new DirectoryInfo(RecordHelper.RecordFileSavedTempDir);
+            return dir.Exists ? dir.GetFiles().OrderBy(f => f.LastWriteTimeUtc).Select(f => f.FullName).LastOrDefault() : null;
+        }
+
+        static string Run(string exe, string args)
+        {
+            var psi = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        /// <summary>ffprobe's width, height, duration (s) and whether there is an audio stream.</summary>
+        static Tuple<Size, double, bool> Probe(string file)
+        {
+            string[] lines = Run("ffprobe", "-v error -show_entries stream=codec_type,width,height:format=duration -of default=nw=1 \"" + file + "\"").Split('\n');
+            Func<string, string> value = key => lines.Where(l => l.StartsWith(key + "=")).Select(l => l.Substring(key.Length + 1).Trim()).FirstOrDefault();
+            return Tuple.Create(new Size(int.Parse(value("width")), int.Parse(value("height"))),
+                double.Parse(value("duration"), System.Globalization.CultureInfo.InvariantCulture),
+                lines.Any(l => l.Trim() == "codec_type=audio"));
+        }
+
+        static void Invoke(object target, string method)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        static void Hotkey(int id)
+        {
+            // As Windows delivers a registered hotkey: WM_HOTKEY to the main window.
+            var m = Message.Create(AppMainForm.Instance.Handle, 0x0312, (IntPtr)id, IntPtr.Zero);
+            var args = new object[] { m };
+            typeof(AppMainForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppMainForm.Instance, args);
+        }
+
+        static RecordControlForm Toolbar()
+        {
+            return Application.OpenForms.OfType<RecordControlForm>().LastOrDefault();
+        }
+
+        [Fact]
+        public void RegionRecordingFromStartToToolbarStopHasTheRegionsSizeDurationAndWatermark()
+        {
+            var sw = new Stopwatch();
+            string file = Record(() => { prepare.StartRec(); sw.Start(); }, 2000, () => { Invoke(Toolbar(), "btnStopRec_Click"); sw.Stop(); });
+
+            Assert.StartsWith(RecordHelper.RecordFileSavedTempDir, file);
+            var info = Probe(file);
+            Assert.Equal(Region.Size, info.Item1);
+            Assert.InRange(info.Item2, sw.Elapsed.TotalSeconds - 0.8, sw.Elapsed.TotalSeconds + 0.3);
+            Assert.False(info.Item3);
+            // The free tier's watermark sits in the frame where the recorder was told to put it.
+            Rectangle mark = WatermarkHelper.CalcWatermarkImageBounds(Region.Size, ResMgr.Table.LogoPrint);
+            string png = Path.Combine(Path.GetTempPath(), "h5frame.png");
+            Run("ffmpeg", "-v error -y -ss 1 -i \"" + file + "\" -frames:v 1 \"" + png + "\"");
+            using (var frameImage = new Bitmap(png))
+            using (var logo = new Bitmap(ResMgr.Table.LogoPrint))
+            {
+                Color want = logo.GetPixel(logo.Width / 2, logo.Height / 2);
+                Color got = frameImage.GetPixel(mark.X + mark.Width / 2, mark.Y + mark.Height / 2);
+                Assert.InRange(Math.Abs(want.R - got.R) + Math.Abs(want.G - got.G) + Math.Abs(want.B - got.B), 0, 60);
+            }
+            File.Delete(png);
+        }
+
+        [Fact]
+        public void HotkeysStartPauseResumeHideAndStopOneFileWithoutThePausedTime()
+        {
+            AppMainForm.UpdateHotkeys(null);
+            var sw = new Stopwatch();
+            string file = Record(() => { Hotkey(1); sw.Start(); }, 1200, () => { Hotkey(2); sw.Stop(); }, () =>
+            {
+                Assert.True(WaitFor(() => RecordHelper.CurRecord.ToolbarVisible, 3000));
+                Hotkey(4);
+                Assert.False(RecordHelper.CurRecord.ToolbarVisible);
+                Invoke(AppMainForm.Instance, "tsmiShowRecToolbar_Click");
+                Assert.True(RecordHelper.CurRecord.ToolbarVisible);
+
+                Hotkey(3);
+                Assert.True(WaitFor(() => Rec.Status == enumRecStatus.Paused, 5000));
+                sw.Stop();
+                Pump(2000);
+                Hotkey(3);
+                Assert.True(WaitFor(() => Rec.Status == enumRecStatus.Running, 5000));
+                sw.Start();
+                Pump(1200);
+            });
+
+            double seconds = Probe(file).Item2;
+            Assert.InRange(seconds, sw.Elapsed.TotalSeconds - 1.0, sw.Elapsed.TotalSeconds + 0.3);
+        }
+
+        [Fact]
+        public void FullScreenRecordingStoppedFromTheTrayMenuHasTheScreensSize()
+        {
+            prepare.SelectFullScreen();
+            string file = Record(prepare.StartRec, 1000, () => Invoke(AppMainForm.Instance, "tsmiStopRec_Click"));
+
+            Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Probe(file).Item1);
+        }
+
+        [Fact]
+        public void WebcamRecordingHasTheCamerasFrameSize()
+        {
+            prepare.RecMode = RecordMode.Webcam;
+            Assert.True(WaitFor(() => camera.SelectedDevicePropterty != null, 5000));
+            Size frameSize = camera.SelectedDevicePropterty.FrameSize;
+            string file = Record(prepare.StartRec, 1000, RecordHelper.StopRecording);
+
+            Assert.Equal(frameSize, Probe(file).Item1);
+        }
+
+        [Fact]
+        public void TheChosenAudioInputDecidesTheAudioStream()
+        {
+            AppConfig.RecAudioInput = "Both";
+            Assert.True(Probe(Record(prepare.StartRec, 800, RecordHelper.StopRecording)).Item3);
+
+            AppConfig.RecAudioInput = "None";
+            Assert.False(Probe(Record(prepare.StartRec, 800, RecordHelper.StopRecording)).Item3);
+        }
+
+        [Fact]
+        public void BackInTheConfirmDialogCancelsTheStartAndBringsTheToolbarBack()
+        {
+            AppConfig.RecShowHotkeyReminder = true;
+            bool forced = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            int ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<RecConfirmForm>().FirstOrDefault();
+                if (dialog == null)
+                {
+                    return;
+                }
+                if (++ticks < 5)
+                {
+                    Invoke(dialog, "btnBack_Click");
+                }
+                else
+                {
+                    // The dialog did not close by its own result: close it so the test can fail.
+                    forced = true;
+                    dialog.DoClose();
+                }
+            };
+            timer.Start();
+            prepare.StartRec();
+            timer.Dispose();
+
+            Assert.False(forced);
+            Assert.False(RecordHelper.IsRecording);
+            Assert.Equal(enumRecStatus.Null, Rec.Status);
+            Assert.True(prepare.Visible);
+            Assert.True(frame.Visible);
+        }
+
+        [Fact]
+        public void PresetTextsGiveTheirSizes()
+        {
+            Assert.Equal(new Size(854, 480), RecordEnv.GetPresetRegionSize("YouTube 854x480 (16:9)"));
+            Assert.Equal(new Size(1600, 900), RecordEnv.GetPresetRegionSize("Full screen(1600x900)"));
+            Assert.Equal(Size.Empty, RecordEnv.GetPresetRegionSize("Custom"));
+            Assert.Equal(Size.Empty, RecordEnv.GetPresetRegionSize("99999999999x2"));
+        }
+
+        [Fact]
+        public void OutputPathIsANewFileInTheTemporaryFolderWithTheFormatsExtension()
+        {
+            AppConfig.OutputVideoFileFormat = "AVI";
+            string first = RecordHelper.GetDefaultOutputFilePath("");
+            Assert.Equal(RecordHelper.RecordFileSavedTempDir, Path.GetDirectoryName(first));
+            Assert.Equal(".avi", Path.GetExtension(first));
+            Assert.False(File.Exists(first));
+            File.WriteAllText(first, "");
+            try
+            {
+                string second = RecordHelper.GetDefaultOutputFilePath("GIF");
+                Assert.Equal(".gif", Path.GetExtension(second));
+                Assert.NotEqual(first, RecordHelper.GetDefaultOutputFilePath(""));
+            }
+            finally
+            {
+                File.Delete(first);
+            }
+        }
+
+        [Fact]
+        public void ASecondStartWhileRecordingIsRefusedAndTheFreeTiersLimitsApplyOnlyWhenSignedOut()
+        {
+            Record(prepare.StartRec, 300, RecordHelper.StopRecording, () =>
+            {
+                // Signed out: the watermark image and the 181 s limit reach the recorder.
+                Assert.NotNull(Rec.Options.WatermarkImage);
+                Assert.Equal(enumRecStopType.Duration, Rec.Options.StopType);
+                Assert.Equal(181000, Rec.Options.StopForDuration);
+
+                var second = RecordFactory.CreateRecord(enumRecType.Region);
+                second.RecOptions.RecordRect = Region;
+                Assert.False(RecordHelper.StartRecording(second));
+                Assert.False(second.DoRecording());
+            });
+
+            // Signed in and paid: neither. (Stopped as at exit: StopAll returns once it has ended.)
+            Account.SetStateForTest(true, true);
+            Record(prepare.StartRec, 300, () => { RecordHelper.StopAll(); Assert.Equal(enumRecStatus.Null, Rec.Status); }, () =>
+            {
+                Assert.Null(Rec.Options.WatermarkImage);
+                Assert.Equal(0, Rec.Options.StopForDuration);
+            });
+        }
+    }
+}
