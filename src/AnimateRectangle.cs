@@ -75,12 +75,10 @@ namespace Zenvitor.OnlineRecorder
 
             // Only the four strips under the border are repainted.
             int w = penWidth + 2;
-            Rectangle r = lastRect;
-            r.Inflate(w, w);
-            owner.Invalidate(new Rectangle(r.Left, r.Top, r.Width, w * 2));
-            owner.Invalidate(new Rectangle(r.Left, r.Bottom - w * 2, r.Width, w * 2));
-            owner.Invalidate(new Rectangle(r.Left, r.Top, w * 2, r.Height));
-            owner.Invalidate(new Rectangle(r.Right - w * 2, r.Top, w * 2, r.Height));
+            foreach (Rectangle strip in RegionSelectForm.FrameStrips(Rectangle.Inflate(lastRect, w, w), w * 2))
+            {
+                owner.Invalidate(strip);
+            }
         }
     }
 }

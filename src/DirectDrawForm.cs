@@ -11,8 +11,6 @@ namespace Zenvitor.OnlineRecorder
     /// </summary>
     public class DirectDrawForm : LayeredForm
     {
-        private const int WS_EX_TRANSPARENT = 0x20;
-
         private bool transparent;
 
         public DirectDrawForm()
@@ -42,7 +40,7 @@ namespace Zenvitor.OnlineRecorder
                 CreateParams cp = base.CreateParams;
                 if (transparent)
                 {
-                    cp.ExStyle |= WS_EX_TRANSPARENT;
+                    cp.ExStyle |= (int)ExtendedWindowStyles.Transparent;
                 }
                 return cp;
             }

@@ -17,15 +17,15 @@ namespace Zenvitor.OnlineRecorder
             AddWatermark = addWatermark;
         }
 
-        public string OrignalFilePath { get; set; }
+        public string OrignalFilePath { get; }
 
-        public string NewFilePath { get; set; }
+        public string NewFilePath { get; }
 
-        public long SelectedRangeStart { get; set; }
+        public long SelectedRangeStart { get; }
 
-        public long SelectedRangeDuration { get; set; }
+        public long SelectedRangeDuration { get; }
 
-        public bool AddWatermark { get; set; }
+        public bool AddWatermark { get; }
 
         /// <summary>
         /// True when other asks for the same part of the same source, with the same watermark flag,

@@ -69,7 +69,7 @@ namespace Zenvitor.OnlineRecorder
         /// <summary>
         /// The whole video keeps the recording's name; a part is named by date and time.
         /// </summary>
-        internal static string GetDefaultFileTitle(string videoFile, long clipDuration)
+        private static string GetDefaultFileTitle(string videoFile, long clipDuration)
         {
             return clipDuration > 0 ? FileNameHelper.GenerateFileName(FileNameRule.Datetime) : Path.GetFileNameWithoutExtension(videoFile);
         }

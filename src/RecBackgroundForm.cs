@@ -404,9 +404,12 @@ namespace Zenvitor.OnlineRecorder
         private void ShapeOverlay()
         {
             int w = DpiHelper.GetScaledValue(2, ScaleXY.X) + 1;
-            Rectangle r = Rectangle.Inflate(recRegion, w, w);
-            RegionSelectForm.ShapeWindow(this, new Rectangle[] { new Rectangle(r.Left, r.Top, r.Width, w), new Rectangle(r.Left, r.Bottom - w, r.Width, w),
-                new Rectangle(r.Left, r.Top, w, r.Height), new Rectangle(r.Right - w, r.Top, w, r.Height), cameraShowBox.Visible ? cameraShowBox.Bounds : Rectangle.Empty });
+            var parts = new System.Collections.Generic.List<Rectangle>(RegionSelectForm.FrameStrips(Rectangle.Inflate(recRegion, w, w), w));
+            if (cameraShowBox.Visible)
+            {
+                parts.Add(cameraShowBox.Bounds);
+            }
+            RegionSelectForm.ShapeWindow(this, parts.ToArray());
         }
 
         private void CreateToolbar()

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using log4net;
 using Zenvitor.OnlineRecorder.BaseForms;
 using Zenvitor.OnlineRecorder.Edit;
 
@@ -19,8 +16,6 @@ namespace Zenvitor.OnlineRecorder
     /// </summary>
     public class RecEditBkgForm : BaseForm, IEditElementParent
     {
-        private static ILog log = LogManager.GetLogger(typeof(RecEditBkgForm));
-
         private List<EditElement> elements = new List<EditElement>();
         private readonly Stack<IEditMemto> undoStack = new Stack<IEditMemto>();
         private readonly Stack<IEditMemto> redoStack = new Stack<IEditMemto>();
@@ -270,7 +265,7 @@ namespace Zenvitor.OnlineRecorder
                 // The typed keys come to this window.
                 Activate();
                 Focus();
-                SetKeyboardFocus(true);
+                RegionSelectForm.SetKeyboardFocus(this, true);
             }
             SetElementLock(element);
             UpdateShow();
@@ -355,7 +350,7 @@ namespace Zenvitor.OnlineRecorder
             if (text != null)
             {
                 text.Editing = false;
-                SetKeyboardFocus(false);
+                RegionSelectForm.SetKeyboardFocus(this, false);
             }
             if (element.IsEmpty)
             {
@@ -378,44 +373,6 @@ namespace Zenvitor.OnlineRecorder
             if (Capture != inArea && MouseButtons == MouseButtons.None)
             {
                 Capture = inArea;
-            }
-        }
-
-        [DllImport("libX11.so.6")]
-        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
-
-        /// <summary>
-        /// Under X11 with no window manager, activating a window leaves the keyboard with the
-        /// window under the pointer, which is not this one where nothing is drawn. So the
-        /// keyboard is given to this window while a text is typed, and back to the pointer
-        /// (PointerRoot, 1) after. Anywhere else this does nothing.
-        /// </summary>
-        private void SetKeyboardFocus(bool toThis)
-        {
-            Assembly winForms = typeof(Form).Assembly;
-            Type xplat = winForms.GetType("System.Windows.Forms.XplatUIX11");
-            Type hwndType = winForms.GetType("System.Windows.Forms.Hwnd");
-            if (xplat == null || hwndType == null || !IsHandleCreated)
-            {
-                return;
-            }
-            try
-            {
-                var display = (IntPtr)xplat.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                IntPtr window = (IntPtr)1;
-                if (toThis)
-                {
-                    object hwnd = hwndType.GetMethod("ObjectFromHandle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { Handle });
-                    window = (IntPtr)hwndType.GetField("whole_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hwnd);
-                }
-                if (display != IntPtr.Zero)
-                {
-                    XSetInputFocus(display, window, 1, IntPtr.Zero);
-                }
-            }
-            catch (Exception ex)
-            {
-                log.Warn("Keyboard focus not set: " + ex.Message);
             }
         }
 

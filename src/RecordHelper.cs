@@ -73,7 +73,7 @@ namespace Zenvitor.OnlineRecorder
 
             string dir = RecordFileSavedTempDir;
             Directory.CreateDirectory(dir);
-            string title = "Rec_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
+            string title = "Rec_" + FileNameHelper.GenerateFileName(FileNameRule.Datetime);
             string path = Path.Combine(dir, title + "." + format);
             for (int i = 1; File.Exists(path); i++)
             {

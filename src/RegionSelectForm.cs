@@ -137,6 +137,20 @@ namespace Zenvitor.OnlineRecorder
         }
 
         /// <summary>
+        /// The four strips of the given width along the inside of the rectangle's edges.
+        /// </summary>
+        internal static Rectangle[] FrameStrips(Rectangle r, int w)
+        {
+            return new Rectangle[]
+            {
+                new Rectangle(r.Left, r.Top, r.Width, w),
+                new Rectangle(r.Left, r.Bottom - w, r.Width, w),
+                new Rectangle(r.Left, r.Top, w, r.Height),
+                new Rectangle(r.Right - w, r.Top, w, r.Height),
+            };
+        }
+
+        /// <summary>
         /// The four strips of the border just outside the region, in client coordinates.
         /// </summary>
         private Rectangle[] BorderParts()
@@ -145,13 +159,7 @@ namespace Zenvitor.OnlineRecorder
             Rectangle r = selectedRegion;
             r.Offset(-Left, -Top);
             r.Inflate(w, w);
-            return new Rectangle[]
-            {
-                new Rectangle(r.Left, r.Top, r.Width, w),
-                new Rectangle(r.Left, r.Bottom - w, r.Width, w),
-                new Rectangle(r.Left, r.Top, w, r.Height),
-                new Rectangle(r.Right - w, r.Top, w, r.Height),
-            };
+            return FrameStrips(r, w);
         }
 
         private void ShapeOperForm()
@@ -185,7 +193,31 @@ namespace Zenvitor.OnlineRecorder
         [DllImport("libX11.so.6")]
         private static extern int XFlush(IntPtr display);
 
+        [DllImport("libX11.so.6")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
         private static bool shapeUnavailable = false;
+
+        /// <summary>
+        /// Under Mono on X11, the X display and the top-level X window that holds the form's client
+        /// window; anywhere else the display is zero.
+        /// </summary>
+        private static IntPtr GetXWindow(Control form, out IntPtr window)
+        {
+            window = IntPtr.Zero;
+            Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object display = xplat == null ? null : xplat.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (display == null || (IntPtr)display == IntPtr.Zero)
+            {
+                return IntPtr.Zero;
+            }
+
+            Type hwndType = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object hwnd = hwndType.GetMethod("ObjectFromHandle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { form.Handle });
+            window = (IntPtr)hwndType.GetField("whole_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hwnd);
+            return (IntPtr)display;
+        }
 
         /// <summary>
         /// A transparency key has no effect under Mono on X11. There the window is cut to the given
@@ -201,19 +233,13 @@ namespace Zenvitor.OnlineRecorder
 
             try
             {
-                Type xplat = Type.GetType("System.Windows.Forms.XplatUIX11, System.Windows.Forms");
-                Type hwndType = Type.GetType("System.Windows.Forms.Hwnd, System.Windows.Forms");
-                object display = xplat == null ? null : xplat.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                if (display == null || (IntPtr)display == IntPtr.Zero)
+                IntPtr window;
+                IntPtr display = GetXWindow(form, out window);
+                if (display == IntPtr.Zero)
                 {
                     shapeUnavailable = true;
                     return;
                 }
-
-                object hwnd = hwndType.GetMethod("ObjectFromHandle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                    .Invoke(null, new object[] { form.Handle });
-                // The top-level X window that holds the form's client window.
-                IntPtr window = (IntPtr)hwndType.GetField("whole_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hwnd);
 
                 XRectangle[] rects = new XRectangle[parts.Length];
                 for (int i = 0; i < parts.Length; i++)
@@ -224,13 +250,41 @@ namespace Zenvitor.OnlineRecorder
                     rects[i].Height = (ushort)Math.Max(0, parts[i].Height);
                 }
                 // Bounding shape (0), replaced (ShapeSet 0), unsorted (0).
-                XShapeCombineRectangles((IntPtr)display, window, 0, 0, 0, rects, rects.Length, 0, 0);
-                XFlush((IntPtr)display);
+                XShapeCombineRectangles(display, window, 0, 0, 0, rects, rects.Length, 0, 0);
+                XFlush(display);
             }
             catch (Exception ex)
             {
                 shapeUnavailable = true;
                 log.Warn("Window shape not available: " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Under X11 with no window manager, activating a window leaves the keyboard with the
+        /// window under the pointer, which is not a shaped window where nothing is drawn. So the
+        /// keyboard is given to the form (toForm), or back to the pointer (PointerRoot, 1).
+        /// Anywhere else this does nothing.
+        /// </summary>
+        internal static void SetKeyboardFocus(Control form, bool toForm)
+        {
+            if (!form.IsHandleCreated)
+            {
+                return;
+            }
+
+            try
+            {
+                IntPtr window;
+                IntPtr display = GetXWindow(form, out window);
+                if (display != IntPtr.Zero)
+                {
+                    XSetInputFocus(display, toForm ? window : (IntPtr)1, 1, IntPtr.Zero);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Warn("Keyboard focus not set: " + ex.Message);
             }
         }
 

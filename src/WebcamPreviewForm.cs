@@ -164,7 +164,7 @@ namespace Zenvitor.OnlineRecorder
         /// </summary>
         private void UpdateFrameBounds()
         {
-            Rectangle screen = Screen.FromRectangle(Bounds).WorkingArea;
+            Rectangle screen = ScreenHelper.GetCurrentScreenWorkingArea(this);
             Size frame = selectedDeviceProperty != null ? selectedDeviceProperty.FrameSize : new Size(640, 480);
             if (frame.Width <= 0 || frame.Height <= 0)
             {

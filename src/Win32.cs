@@ -13,12 +13,7 @@ namespace Zenvitor.OnlineRecorder
 
         public enum swShowMode
         {
-            SW_HIDE = 0,
-            SW_SHOWNORMAL = 1,
-            SW_SHOWMINIMIZED = 2,
-            SW_SHOWMAXIMIZED = 3,
             SW_SHOWNOACTIVATE = 4,
-            SW_SHOW = 5,
         }
 
         /// <summary>
@@ -33,10 +28,10 @@ namespace Zenvitor.OnlineRecorder
         }
 
         /// <summary>
-        /// Shows or hides a window in the given mode; returns whether it was visible before. Off
-        /// Windows there is no user32: the window's form is shown or hidden through Windows Forms,
-        /// which on Mono shows a window without activating it (the window manager may still
-        /// focus it).
+        /// Shows a window in the given mode (the callers pass SW_SHOWNOACTIVATE); returns whether
+        /// it was visible before. Off Windows there is no user32: the window's form is shown, and
+        /// restored if minimized, through Windows Forms, which on Mono shows a window without
+        /// activating it (the window manager may still focus it).
         /// </summary>
         public static bool ShowWindow(IntPtr hWnd, int nCmdShow)
         {
@@ -50,33 +45,11 @@ namespace Zenvitor.OnlineRecorder
                 return false;
             }
             bool wasVisible = control.Visible;
+            control.Visible = true;
             Form form = control as Form;
-            switch ((swShowMode)nCmdShow)
+            if (form != null && form.WindowState == FormWindowState.Minimized)
             {
-                case swShowMode.SW_HIDE:
-                    control.Visible = false;
-                    break;
-                case swShowMode.SW_SHOWMINIMIZED:
-                    control.Visible = true;
-                    if (form != null)
-                    {
-                        form.WindowState = FormWindowState.Minimized;
-                    }
-                    break;
-                case swShowMode.SW_SHOWMAXIMIZED:
-                    control.Visible = true;
-                    if (form != null)
-                    {
-                        form.WindowState = FormWindowState.Maximized;
-                    }
-                    break;
-                default:
-                    control.Visible = true;
-                    if (form != null && form.WindowState == FormWindowState.Minimized)
-                    {
-                        form.WindowState = FormWindowState.Normal;
-                    }
-                    break;
+                form.WindowState = FormWindowState.Normal;
             }
             return wasVisible;
         }
@@ -94,7 +67,6 @@ namespace Zenvitor.OnlineRecorder
         Topmost = 0x00000008,
         Transparent = 0x00000020,
         ToolWindows = 0x00000080,
-        Layered = 0x00080000,
         NoActivate = 0x08000000,
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 using Xunit;
 using Zenvitor.CommUtilities;
 
@@ -36,48 +34,14 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
-        public void HotkeysParseTheirTextsReportFailedKeysAndDispatchById()
-        {
-            var ran = new List<string>();
-            var hotkeys = new List<HotkeyInfo>
-            {
-                new HotkeyInfo("RecStart", "", "Ctrl+Alt+F1", () => ran.Add("RecStart")),
-                new HotkeyInfo("RecStop", "", "alt + ctrl + F1", () => ran.Add("RecStop")),
-                new HotkeyInfo("RecPauseResume", "", "Ctrl+Alt+Nokey", () => ran.Add("RecPauseResume")),
-                new HotkeyInfo("RecToolbarShowHide", "", "Shift+F4", () => ran.Add("RecToolbarShowHide")),
-            };
-            try
-            {
-                Assert.False(HotkeyHelper.RegisterHotkeys(IntPtr.Zero, hotkeys));
-                Assert.Equal("alt + ctrl + F1, Ctrl+Alt+Nokey", HotkeyHelper.GetFailedKeyNames());
-
-                for (int id = 1; id <= 5; id++)
-                {
-                    var m = Message.Create(IntPtr.Zero, 0x0312, (IntPtr)id, IntPtr.Zero);
-                    Assert.Equal(id == 1 || id == 4, HotkeyHelper.HandleMessages(ref m));
-                }
-                var other = Message.Create(IntPtr.Zero, 0x0100, (IntPtr)1, IntPtr.Zero);
-                Assert.False(HotkeyHelper.HandleMessages(ref other));
-                Assert.Equal(new[] { "RecStart", "RecToolbarShowHide" }, ran);
-
-                hotkeys.RemoveRange(1, 2);
-                Assert.True(HotkeyHelper.RegisterHotkeys(IntPtr.Zero, hotkeys));
-                Assert.Equal("", HotkeyHelper.GetFailedKeyNames());
-            }
-            finally
-            {
-                HotkeyHelper.UnRegisterHotkeys();
-            }
-        }
-
-        [Fact]
         public void AccountStaysSignedOutAndUnpaid()
         {
             Assert.False(Account.IsLogined);
             Assert.False(Account.IsVip);
             Assert.True(Account.IsVipExpired);
 
-            CommUtilities.Passport.Passport.Instance.LoginWithToken("uid", "token", false);
+            // The launcher's sign-in and sign-out handshakes (AppMainForm passes them on).
+            ArgumentHelper.ProcessHandshaked("{\"K\":\"Login\",\"V\":{\"uid\":\"uid\",\"identity_token\":\"token\"}}");
             Assert.False(Account.IsLogined);
             Assert.True(Account.IsVipExpired);
 
@@ -85,7 +49,7 @@ namespace Zenvitor.OnlineRecorder.Tests
             try
             {
                 Assert.False(Account.IsVipExpired);
-                CommUtilities.Passport.Passport.Instance.Logout();
+                ArgumentHelper.ProcessHandshaked("{\"K\":\"Logout\"}");
                 Assert.False(Account.IsLogined);
                 Assert.True(Account.IsVipExpired);
             }

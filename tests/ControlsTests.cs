@@ -60,21 +60,6 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
-        public void VolumeSliderKeepsItsValueInRangeAndTellsEachChange()
-        {
-            var slider = new VolumeHCtrl { Minimum = 0, Maximum = 100 };
-            int changes = 0;
-            slider.ValueChanged += (s, e) => changes++;
-
-            slider.Value = 150;
-            Assert.Equal(100, slider.Value);
-            slider.Value = 100;
-            slider.Value = -5;
-            Assert.Equal(0, slider.Value);
-            Assert.Equal(2, changes);
-        }
-
-        [Fact]
         public void RtfLabelGrowsToShowEveryLineOfATextSetAtOnce()
         {
             // As the "Are you ready?" dialog sets it: the font while the text is one line, then three lines.

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.OnlineRecorder.Edit;
+using static Zenvitor.OnlineRecorder.Tests.TestHelpers;
 
 namespace Zenvitor.OnlineRecorder.Tests
 {
@@ -11,8 +11,7 @@ namespace Zenvitor.OnlineRecorder.Tests
     {
         private static void Mouse(RecEditBkgForm form, string handler, int x, int y)
         {
-            typeof(RecEditBkgForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            Call(form, handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         private static void Drag(RecEditBkgForm form, int x1, int y1, int x2, int y2)
@@ -83,8 +82,7 @@ namespace Zenvitor.OnlineRecorder.Tests
                 Assert.True(form.ElementLock);
                 foreach (char c in "Hix\b!")
                 {
-                    typeof(RecEditBkgForm).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(form, new object[] { new KeyPressEventArgs(c) });
+                    Call(form, "OnKeyPress", new KeyPressEventArgs(c));
                 }
                 form.EditMode = EditMode.None;
 

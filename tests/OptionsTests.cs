@@ -1,9 +1,9 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.CommUtilities;
 using Zenvitor.OnlineRecorder.Controls;
+using static Zenvitor.OnlineRecorder.Tests.TestHelpers;
 
 namespace Zenvitor.OnlineRecorder.Tests
 {
@@ -16,16 +16,6 @@ namespace Zenvitor.OnlineRecorder.Tests
             AppConfig.HotkeyRecStop = "Ctrl+Alt+F2";
             AppConfig.HotkeyRecPauseResume = "Ctrl+Alt+F3";
             AppConfig.HotkeyRecToolbarShowHide = "Ctrl+Alt+F4";
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        private static void PressOK(OptionsForm form)
-        {
-            typeof(OptionsForm).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         private static bool HotkeyRuns(int id)
@@ -49,7 +39,7 @@ namespace Zenvitor.OnlineRecorder.Tests
             Field<RoundTextBox>(page, "txtHkPause").Text = "";
             Select(Field<RoundDropDownList>(page, "rddFormat"), "AVI");
             Select(Field<RoundDropDownList>(page, "rddCodec"), "MJPEG");
-            PressOK(form);
+            Click(form, "btnOK_Click");
 
             Assert.True(form.IsDisposed || !form.Visible);
             Assert.Equal("Ctrl+Shift+F9", AppConfig.HotkeyRecToolbarShowHide);
@@ -73,7 +63,7 @@ namespace Zenvitor.OnlineRecorder.Tests
             Field<CustomCheckBox>(page, "chkBeep").IsChecked = !AppConfig.RecBeepOnStartStop;
             bool beep = !AppConfig.RecBeepOnStartStop;
             AppConfig.RecVideoBitrate = 2000;
-            PressOK(form);
+            Click(form, "btnOK_Click");
 
             Assert.True(form.IsDisposed || !form.Visible);
             Assert.Equal(15, AppConfig.RecVideoFrameRate);
@@ -96,7 +86,7 @@ namespace Zenvitor.OnlineRecorder.Tests
             MessageBoxForm.TestAnswer = text => { asked = text; return DialogResult.Yes; };
             try
             {
-                PressOK(form);
+                Click(form, "btnOK_Click");
             }
             finally
             {

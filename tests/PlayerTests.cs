@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Reflection;
-using System.Threading;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.CommUtilities;
@@ -12,6 +10,7 @@ using Zenvitor.Net.Upload;
 using Zenvitor.Net.Upload.CloudService.Common;
 using Zenvitor.OnlineRecorder.Controls;
 using Zenvitor.OnlineRecorder.WXFFMPEG;
+using static Zenvitor.OnlineRecorder.Tests.TestHelpers;
 
 namespace Zenvitor.OnlineRecorder.Tests
 {
@@ -53,24 +52,24 @@ namespace Zenvitor.OnlineRecorder.Tests
             {
                 form.VideoFile = file;
                 form.Show();
-                var player = Get<VideoPlayer>(form, "videoPlayer");
-                var bar = Get<PlayerProgressBar>(form, "progressBar");
+                var player = Field<VideoPlayer>(form, "videoPlayer");
+                var bar = Field<PlayerProgressBar>(form, "progressBar");
                 Assert.InRange(player.TotalDuration, 3900, 4100);
-                Pump(() => Get<Label>(form, "lblCurTime").Text != "00:00:00", 5000);
+                WaitFor(() => Field<Label>(form, "lblCurTime").Text != "00:00:00", 5000);
                 Assert.Equal(VideoPlayer.PlayState.Playing, player.CurPlayState);
-                Assert.Equal("00:00:04", Get<Label>(form, "lblTotalTime").Text);
+                Assert.Equal("00:00:04", Field<Label>(form, "lblTotalTime").Text);
 
-                Call(form, "btnPlay_Click", null, EventArgs.Empty);
+                Click(form, "btnPlay_Click");
                 Assert.Equal(VideoPlayer.PlayState.Paused, player.CurPlayState);
 
                 // Click at three quarters of the bar: playback goes on from there.
                 var track = bar.RightProgressPoint.X - bar.LeftProgressPoint.X;
                 Mouse(bar, "OnMouseDown", bar.LeftProgressPoint.X + track * 3 / 4);
                 Assert.Equal(VideoPlayer.PlayState.Playing, player.CurPlayState);
-                Pump(() => false, 300);
+                WaitFor(() => false, 300);
                 player.UpdatePlayTime();
-                Assert.Equal("00:00:03", Get<Label>(form, "lblCurTime").Text);
-                Pump(() => player.CurPlayState == VideoPlayer.PlayState.Stopped, 5000);
+                Assert.Equal("00:00:03", Field<Label>(form, "lblCurTime").Text);
+                WaitFor(() => player.CurPlayState == VideoPlayer.PlayState.Stopped, 5000);
 
                 // Drag the start gripper to a quarter: the selection is 1 s to 4 s.
                 int x = bar.LeftProgressPoint.X;
@@ -84,7 +83,7 @@ namespace Zenvitor.OnlineRecorder.Tests
                 FileSaveNewForm.GetClipRange(false, out start, out duration);
                 Assert.Equal(-1, duration);
 
-                Assert.NotNull(Get<System.Drawing.Bitmap>(player, "lastFrame"));
+                Assert.NotNull(Field<System.Drawing.Bitmap>(player, "lastFrame"));
             }
             finally
             {
@@ -105,9 +104,9 @@ namespace Zenvitor.OnlineRecorder.Tests
             {
                 form.VideoFile = file;
                 form.Show();
-                Call(form, "btnVideoToSave_Click", null, EventArgs.Empty);
+                Click(form, "btnVideoToSave_Click");
                 Assert.Equal(1, asked);
-                Call(form, "btnVideoToShare_Click", null, EventArgs.Empty);
+                Click(form, "btnVideoToShare_Click");
                 Assert.Equal(2, asked);
             }
             finally
@@ -133,8 +132,9 @@ namespace Zenvitor.OnlineRecorder.Tests
             MessageBoxForm.TestAnswer = text => DialogResult.Yes;
             try
             {
-                Assert.Equal(4.0, ProbeDuration(Save(file, dir, false, Path.GetFileNameWithoutExtension(file))), 1);
-                Assert.Equal(2.0, ProbeDuration(Save(file, dir, true, null)), 1);
+                // The whole video keeps the recording's name; a part is named by date and time.
+                Assert.Equal(4.0, ProbeDuration(Save(file, dir, false, "^" + Regex.Escape(Path.GetFileNameWithoutExtension(file)) + "$")), 1);
+                Assert.Equal(2.0, ProbeDuration(Save(file, dir, true, @"^\d{8}_\d{6}$")), 1);
             }
             finally
             {
@@ -205,23 +205,12 @@ namespace Zenvitor.OnlineRecorder.Tests
             }
         }
 
-        [Fact]
-        public void TheWholeVideoKeepsItsNameAndAPartIsNamedByDateAndTime()
-        {
-            Assert.Equal("rec_1", FileSaveNewForm.GetDefaultFileTitle(Path.Combine("x", "rec_1.mp4"), -1));
-            Assert.Matches(@"^\d{8}_\d{6}$", FileSaveNewForm.GetDefaultFileTitle(Path.Combine("x", "rec_1.mp4"), 2000));
-        }
-
-        private static string Save(string file, string dir, bool useSelection, string expectedTitle)
+        private static string Save(string file, string dir, bool useSelection, string titlePattern)
         {
             var form = new FileSaveNewForm(file, useSelection);
             try
             {
-                if (expectedTitle != null)
-                {
-                    Assert.Equal(expectedTitle, form.txtName.Text);
-                }
-
+                Assert.Matches(titlePattern, form.txtName.Text);
                 form.txtFolder.Text = dir;
                 form.cboFormat.SelectedItem = "MP4";
                 form.Show();
@@ -240,7 +229,7 @@ namespace Zenvitor.OnlineRecorder.Tests
         {
             var form = new VideoUploadingForm(file, true);
             form.Show();
-            Pump(() => form.Ended, 10000);
+            WaitFor(() => form.Ended, 10000);
             return form;
         }
 
@@ -254,37 +243,6 @@ namespace Zenvitor.OnlineRecorder.Tests
         private static double ProbeDuration(string file)
         {
             return double.Parse(Run("ffprobe", "-v error -show_entries format=duration -of csv=p=0 \"" + file + "\""), CultureInfo.InvariantCulture);
-        }
-
-        private static string Run(string exe, string args)
-        {
-            var psi = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var p = Process.Start(psi))
-            {
-                var output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return output.Trim();
-            }
-        }
-
-        private static void Pump(Func<bool> done, int timeoutMs)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < timeoutMs)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        private static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         private static void Mouse(Control c, string method, int x)

@@ -3,12 +3,11 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.CommUtilities;
 using Zenvitor.Utils.Record;
+using static Zenvitor.OnlineRecorder.Tests.TestHelpers;
 
 namespace Zenvitor.OnlineRecorder.Tests
 {
@@ -60,21 +59,6 @@ namespace Zenvitor.OnlineRecorder.Tests
             files.ForEach(File.Delete);
         }
 
-        static bool WaitFor(Func<bool> done, int ms)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (sw.ElapsedMilliseconds > ms)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
-        }
-
         static void Pump(int ms)
         {
             WaitFor(() => false, ms);
@@ -109,17 +93,6 @@ namespace Zenvitor.OnlineRecorder.Tests
             return dir.Exists ? dir.GetFiles().OrderBy(f => f.LastWriteTimeUtc).Select(f => f.FullName).LastOrDefault() : null;
         }
 
-        static string Run(string exe, string args)
-        {
-            var psi = new ProcessStartInfo(exe, args) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var p = Process.Start(psi))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return output;
-            }
-        }
-
         /// <summary>ffprobe's width, height, duration (s) and whether there is an audio stream.</summary>
         static Tuple<Size, double, bool> Probe(string file)
         {
@@ -130,17 +103,10 @@ namespace Zenvitor.OnlineRecorder.Tests
                 lines.Any(l => l.Trim() == "codec_type=audio"));
         }
 
-        static void Invoke(object target, string method)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         static void Hotkey(int id)
         {
             // As Windows delivers a registered hotkey: WM_HOTKEY to the main window.
-            var m = Message.Create(AppMainForm.Instance.Handle, 0x0312, (IntPtr)id, IntPtr.Zero);
-            var args = new object[] { m };
-            typeof(AppMainForm).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(AppMainForm.Instance, args);
+            Call(AppMainForm.Instance, "WndProc", Message.Create(AppMainForm.Instance.Handle, 0x0312, (IntPtr)id, IntPtr.Zero));
         }
 
         static RecordControlForm Toolbar()
@@ -152,7 +118,7 @@ namespace Zenvitor.OnlineRecorder.Tests
         public void RegionRecordingFromStartToToolbarStopHasTheRegionsSizeDurationAndWatermark()
         {
             var sw = new Stopwatch();
-            string file = Record(() => { prepare.StartRec(); sw.Start(); }, 2000, () => { Invoke(Toolbar(), "btnStopRec_Click"); sw.Stop(); });
+            string file = Record(() => { prepare.StartRec(); sw.Start(); }, 2000, () => { Click(Toolbar(), "btnStopRec_Click"); sw.Stop(); });
 
             Assert.StartsWith(RecordHelper.RecordFileSavedTempDir, file);
             var info = Probe(file);
@@ -183,7 +149,7 @@ namespace Zenvitor.OnlineRecorder.Tests
                 Assert.True(WaitFor(() => RecordHelper.CurRecord.ToolbarVisible, 3000));
                 Hotkey(4);
                 Assert.False(RecordHelper.CurRecord.ToolbarVisible);
-                Invoke(AppMainForm.Instance, "tsmiShowRecToolbar_Click");
+                Click(AppMainForm.Instance, "tsmiShowRecToolbar_Click");
                 Assert.True(RecordHelper.CurRecord.ToolbarVisible);
 
                 Hotkey(3);
@@ -204,7 +170,7 @@ namespace Zenvitor.OnlineRecorder.Tests
         public void FullScreenRecordingStoppedFromTheTrayMenuHasTheScreensSize()
         {
             prepare.SelectFullScreen();
-            string file = Record(prepare.StartRec, 1000, () => Invoke(AppMainForm.Instance, "tsmiStopRec_Click"));
+            string file = Record(prepare.StartRec, 1000, () => Click(AppMainForm.Instance, "tsmiStopRec_Click"));
 
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Probe(file).Item1);
         }
@@ -246,7 +212,7 @@ namespace Zenvitor.OnlineRecorder.Tests
                 }
                 if (++ticks < 5)
                 {
-                    Invoke(dialog, "btnBack_Click");
+                    Click(dialog, "btnBack_Click");
                 }
                 else
                 {

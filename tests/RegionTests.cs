@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.OnlineRecorder.Controls;
+using static Zenvitor.OnlineRecorder.Tests.TestHelpers;
 
 namespace Zenvitor.OnlineRecorder.Tests
 {
@@ -56,11 +57,6 @@ namespace Zenvitor.OnlineRecorder.Tests
                     camera.SelectedProperty = camera.DeviceProperties[0];
                 }
             }
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]

@@ -13,9 +13,9 @@ namespace Zenvitor.OnlineRecorder.BaseForms
     /// </summary>
     public class NoActiveShadowEffectForm : LayeredForm
     {
-        private readonly Form owner;
+        private readonly NoActiveShadowedForm owner;
 
-        public NoActiveShadowEffectForm(Form owner)
+        public NoActiveShadowEffectForm(NoActiveShadowedForm owner)
         {
             this.owner = owner;
             ShowInTaskbar = false;
@@ -98,11 +98,7 @@ namespace Zenvitor.OnlineRecorder.BaseForms
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     DrawShadow(g, ownerRect);
-                    NoActiveShadowedForm shadowed = owner as NoActiveShadowedForm;
-                    if (shadowed != null)
-                    {
-                        shadowed.OnPaintShadow(g, ownerRect);
-                    }
+                    owner.OnPaintShadow(g, ownerRect);
                 }
                 UpdateLayeredWindow(bitmap);
             }

@@ -40,7 +40,7 @@ namespace Zenvitor.OnlineRecorder.Controls
         public double TotalDuration { get; set; }
 
         /// <summary>
-        /// Audio levels to draw along the bar; not drawn when null.
+        /// Audio levels along the bar; the player sets none (null), so no wave is drawn.
         /// </summary>
         [DefaultValue(null)]
         public float[] WaveSamples { get; set; }
@@ -124,19 +124,6 @@ namespace Zenvitor.OnlineRecorder.Controls
             using (var brush = new SolidBrush(ResMgr.Table.PlayerProgressSelectedColor))
             {
                 g.FillRectangle(brush, startX, track.Top, endX - startX, track.Height);
-            }
-
-            if (WaveSamples != null && WaveSamples.Length > 0)
-            {
-                using (var pen = new Pen(ResMgr.Table.PlayerProgressWaveColor))
-                {
-                    for (int x = track.Left; x < track.Right; x++)
-                    {
-                        float level = WaveSamples[(x - track.Left) * WaveSamples.Length / Math.Max(1, track.Width)];
-                        int h = (int)(Math.Min(1f, Math.Abs(level)) * (Height / 2 - track.Height));
-                        g.DrawLine(pen, x, track.Top - h, x, track.Top);
-                    }
-                }
             }
 
             if (TotalDuration > 0)

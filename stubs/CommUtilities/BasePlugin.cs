@@ -7,14 +7,10 @@ namespace Zenvitor.CommUtilities
 {
     public class AppPlugin
     {
-        public CommProduct.enumProductID ProductID { get; private set; }
-        public string Type { get; private set; }
         public string ExecFile { get; private set; }
 
         public AppPlugin(CommProduct.enumProductID productID, string type, string execFile)
         {
-            ProductID = productID;
-            Type = type;
             ExecFile = execFile;
         }
     }

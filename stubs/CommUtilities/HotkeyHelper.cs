@@ -14,14 +14,12 @@ namespace Zenvitor.CommUtilities
     public class HotkeyInfo
     {
         public string Name { get; private set; }
-        public string Description { get; private set; }
         public string Keys { get; private set; }
         public HotKeyHandler Handler { get; private set; }
 
         public HotkeyInfo(string name, string description, string keys, HotKeyHandler handler)
         {
             Name = name;
-            Description = description;
             Keys = keys;
             Handler = handler;
         }

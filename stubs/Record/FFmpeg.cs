@@ -113,8 +113,7 @@ namespace Zenvitor.Utils.Record
                 p.WaitForExit();
                 lock (sb)
                 {
-                    string text = sb.ToString().Trim();
-                    output = text.Length > 600 ? text.Substring(text.Length - 600) : text;
+                    output = Tail(sb.ToString());
                 }
 
                 return p.ExitCode;
@@ -123,9 +122,9 @@ namespace Zenvitor.Utils.Record
 
         /// <summary>
         /// Starts ffmpeg or ffprobe with the given arguments, standard input open (for 'q') and the
-        /// error output passed to onErrorLine line by line.
+        /// output (standard and error) passed to onLine line by line.
         /// </summary>
-        public static Process Start(string exe, string args, Action<string> onErrorLine)
+        public static Process Start(string exe, string args, Action<string> onLine)
         {
             ProcessStartInfo psi = new ProcessStartInfo(exe, args);
             psi.UseShellExecute = false;
@@ -136,14 +135,15 @@ namespace Zenvitor.Utils.Record
 
             Process p = new Process();
             p.StartInfo = psi;
-            p.ErrorDataReceived += (s, e) =>
+            DataReceivedEventHandler passLine = (s, e) =>
             {
-                if (e.Data != null && onErrorLine != null)
+                if (e.Data != null && onLine != null)
                 {
-                    onErrorLine(e.Data);
+                    onLine(e.Data);
                 }
             };
-            p.OutputDataReceived += (s, e) => { };
+            p.ErrorDataReceived += passLine;
+            p.OutputDataReceived += passLine;
             p.Start();
             p.BeginErrorReadLine();
             p.BeginOutputReadLine();
@@ -151,7 +151,8 @@ namespace Zenvitor.Utils.Record
         }
 
         /// <summary>
-        /// Runs to the end (killed after timeoutMs) and gives back the exit code and the output.
+        /// Runs to the end (killed after timeoutMs) and gives back the exit code and the output
+        /// (standard and error).
         /// </summary>
         public static int Run(string exe, string args, int timeoutMs, out string output)
         {
@@ -217,22 +218,6 @@ namespace Zenvitor.Utils.Record
         }
 
         /// <summary>
-        /// The duration of a media file in milliseconds (ffprobe), or -1.
-        /// </summary>
-        public static long ProbeDuration(string file)
-        {
-            string output;
-            int code = Run("ffprobe", "-v error -show_entries format=duration -of default=noprint_wrappers=1:nokey=1 " + Quote(file), 15000, out output);
-            double seconds;
-            if (code == 0 && double.TryParse(output.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
-            {
-                return (long)(seconds * 1000);
-            }
-
-            return -1;
-        }
-
-        /// <summary>
         /// The position in milliseconds from an ffmpeg progress line ("... time=00:01:02.50 ..."), or -1.
         /// </summary>
         public static long ParseTime(string line)
@@ -252,6 +237,15 @@ namespace Zenvitor.Utils.Record
             }
 
             return -1;
+        }
+
+        /// <summary>
+        /// The last 600 characters of a tool's output, for a log line.
+        /// </summary>
+        public static string Tail(string text)
+        {
+            text = text.Trim();
+            return text.Length > 600 ? text.Substring(text.Length - 600) : text;
         }
 
         public static string Quote(string path)

@@ -599,14 +599,8 @@ namespace Zenvitor.Utils.Record
         {
             lock (errorLines)
             {
-                return Tail(string.Join(Environment.NewLine, errorLines));
+                return FFmpeg.Tail(string.Join(Environment.NewLine, errorLines));
             }
-        }
-
-        private static string Tail(string text)
-        {
-            text = text.Trim();
-            return text.Length > 600 ? text.Substring(text.Length - 600) : text;
         }
 
         private void DeleteTempDir()

@@ -17,7 +17,7 @@ namespace Zenvitor.Utils.Record
 
         private static readonly DefaultOption defaults = new DefaultOption();
 
-        // Codec names per container, in the order of preference; FFmpeg.VideoEncoder maps them to encoders.
+        // Codec names per container, in the order of preference; FFmpeg.VideoEncoding maps them to encoders.
         private static readonly Dictionary<string, string[]> codecs = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase)
         {
             { "MP4", new[] { "H264", "MPEG4" } },

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using log4net;
+using Zenvitor.CommUtilities;
 
 namespace Zenvitor.Utils.Record
 {
@@ -87,10 +88,7 @@ namespace Zenvitor.Utils.Record
                 }
 
                 // Loaded into memory so the file can go at once.
-                using (Image img = Image.FromFile(file))
-                {
-                    return new Bitmap(img);
-                }
+                return ImageHelper.ImageFromFile(file);
             }
             finally
             {

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.IO;
 using log4net;
+using Zenvitor.Player;
 
 namespace Zenvitor.Utils.Record.VideoUtils
 {
@@ -110,7 +111,8 @@ namespace Zenvitor.Utils.Record.VideoUtils
 
                     args += "-f " + FFmpeg.Muxer(format) + " " + FFmpeg.Quote(outputFile);
 
-                    long total = TrimDuration > 0 ? TrimDuration * 1000L : FFmpeg.ProbeDuration(srcFile) - TrimStart * 1000L;
+                    MediaFacts facts = TrimDuration > 0 ? null : MediaProbe.Probe(srcFile);
+                    long total = TrimDuration > 0 ? TrimDuration * 1000L : (facts != null ? facts.DurationMs : 0) - TrimStart * 1000L;
                     log.InfoFormat("Converting {0}: ffmpeg {1}", identify, args);
                     string output;
                     int code = FFmpeg.Convert(args, total, percent => Report(percent, outputFile), p =>

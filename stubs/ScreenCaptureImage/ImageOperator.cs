@@ -1,20 +1,15 @@
-// Stand-in for the maker's image effects (Zenvitor.ScreenCaptureImage ImageOperator, IImageEffect,
+// Stand-in for the maker's image effects (Zenvitor.ScreenCaptureImage ImageOperator and
 // GrayscaleEffect): applies an effect to a copy of an image.
 using System.Drawing;
 using System.Drawing.Imaging;
 
 namespace Zenvitor.ScreenCaptureImage
 {
-    public interface IImageEffect
+    public class GrayscaleEffect
     {
         /// <summary>
         /// Draws src onto g over its full size with the effect applied.
         /// </summary>
-        void Draw(Graphics g, Image src);
-    }
-
-    public class GrayscaleEffect : IImageEffect
-    {
         public void Draw(Graphics g, Image src)
         {
             var matrix = new ColorMatrix(new[]
@@ -38,7 +33,7 @@ namespace Zenvitor.ScreenCaptureImage
         /// <summary>
         /// A new image of the same size with the effect applied; src is left unchanged.
         /// </summary>
-        public static Image ApplyEffect(Image src, IImageEffect effect)
+        public static Image ApplyEffect(Image src, GrayscaleEffect effect)
         {
             var result = new Bitmap(src.Width, src.Height, PixelFormat.Format32bppArgb);
             using (var g = Graphics.FromImage(result))

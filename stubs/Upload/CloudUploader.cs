@@ -37,7 +37,7 @@ namespace Zenvitor.Net.Upload
         /// </summary>
         public static long Capacity { get; internal set; }
 
-        public static long UsedSpace
+        private static long UsedSpace
         {
             get
             {

@@ -3,17 +3,13 @@
 // not supported.
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using log4net;
 
 namespace Zenvitor.WinAPI
 {
     public enum FILEOP_FUNK : uint
     {
-        FO_MOVE = 1,
-        FO_COPY = 2,
-        FO_DELETE = 3,
-        FO_RENAME = 4
+        FO_DELETE = 3
     }
 
     [Flags]
@@ -23,10 +19,8 @@ namespace Zenvitor.WinAPI
         FOF_ALLOWUNDO = 0x40
     }
 
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     public struct SHFILEOPSTRUCT
     {
-        public IntPtr hwnd;
         public FILEOP_FUNK wFunc;
         public string pFrom;
         public string pTo;
