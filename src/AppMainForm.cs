@@ -185,6 +185,9 @@ namespace Zenvitor.OnlineRecorder
                 LanguageHelper.LanguageChanged -= new LanguageHelper.LangChangedEventHanler(OnLanguageChanged);
 
                 AppExit();
+                // Under Mono a tray icon still shown at exit is removed again by its finalizer
+                // after the X connection is gone, which ends the process with an error.
+                this.notifyIcon.Visible = false;
             }
         }
 

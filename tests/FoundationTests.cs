@@ -1,8 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using Zenvitor.CommUtilities;
+using static Zenvitor.OnlineRecorder.Tests.TestHelpers;
 
 namespace Zenvitor.OnlineRecorder.Tests
 {
@@ -81,6 +84,32 @@ namespace Zenvitor.OnlineRecorder.Tests
                 {
                     File.WriteAllText(file, saved);
                 }
+            }
+        }
+
+        [Fact]
+        public void SupportInTheTrayMenuGathersTheLogFilesIntoTheFeedbackFolderAndSaysWhere()
+        {
+            string logDir = Path.Combine(AppConfig.UserAppDataPath, "log");
+            string feedbackDir = Path.Combine(AppConfig.UserAppDataPath, "feedback");
+            Directory.CreateDirectory(logDir);
+            var before = Directory.Exists(feedbackDir) ? Directory.GetFiles(feedbackDir) : new string[0];
+            string[] logs = { Path.Combine(logDir, "support-test.log"), Path.Combine(logDir, "support-test.dmp") };
+            Array.ForEach(logs, f => File.WriteAllText(f, f));
+            string told = null;
+            MessageBoxForm.TestAnswer = text => { told = text; return DialogResult.OK; };
+            try
+            {
+                Click(AppMainForm.Instance, "tsmiSupport_Click");
+
+                Assert.All(logs, f => Assert.Equal(f, File.ReadAllText(Path.Combine(feedbackDir, Path.GetFileName(f)))));
+                Assert.Contains(feedbackDir, told);
+            }
+            finally
+            {
+                MessageBoxForm.TestAnswer = null;
+                Array.ForEach(logs, File.Delete);
+                Array.ForEach(Directory.GetFiles(feedbackDir).Except(before).ToArray(), File.Delete);
             }
         }
     }

@@ -233,6 +233,114 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void TheToolbarsVolumeSliderSetsTheMicrophonesVolume()
+        {
+            AppConfig.RecAudioInput = "Microphone";
+            try
+            {
+                Record(prepare.StartRec, 300, RecordHelper.StopRecording, () =>
+                {
+                    Assert.True(WaitFor(() => RecordHelper.CurRecord.ToolbarVisible, 3000));
+                    var slider = Field<Controls.VolumeHCtrl>(Toolbar(), "volumeHCtrl");
+                    Assert.True(slider.Enabled);
+                    slider.Value = 30;
+                    Assert.Equal(30, RecAudio.VolumeGet(enumAudioDeviceType.Recording));
+                    Assert.Equal(100, RecAudio.VolumeGet(enumAudioDeviceType.Playback));
+                });
+            }
+            finally
+            {
+                RecAudio.VolumeSet(enumAudioDeviceType.Recording, 100);
+            }
+        }
+
+        [Fact]
+        public void TheToolbarsWebcamButtonAddsTheCameraBoxToTheRecordingAndASecondChoiceRemovesIt()
+        {
+            Rectangle box = Rectangle.Empty;
+            string file = Record(prepare.StartRec, 300, RecordHelper.StopRecording, () =>
+            {
+                Assert.True(WaitFor(() => RecordHelper.CurRecord.ToolbarVisible, 3000));
+                var toolbar = Toolbar();
+                var cameraBox = Field<Controls.CameraShowBox>(toolbar.Owner, "cameraShowBox");
+                Click(toolbar, "btnWebcam_Click");
+                Application.OpenForms.OfType<CameraSelectForm>().Single().SelectWebcamItem(RecordEnv.WebCamDevices[0]);
+                Assert.True(cameraBox.Visible);
+                Assert.NotNull(cameraBox.BackgroundImage);
+                box = cameraBox.RectangleToScreen(cameraBox.ClientRectangle);
+                Pump(2500);
+
+                // The first click closes the camera list, the second takes the camera away.
+                Click(toolbar, "btnWebcam_Click");
+                Assert.Empty(Application.OpenForms.OfType<CameraSelectForm>());
+                Click(toolbar, "btnWebcam_Click");
+                Assert.False(cameraBox.Visible);
+                Assert.Null(cameraBox.BackgroundImage);
+                Pump(2000);
+            });
+
+            // The camera's colour bars are in the recorded region while the box is shown, and gone after.
+            box.Offset(-Region.X, -Region.Y);
+            double duration = Probe(file).Item2;
+            Func<double, double> colourfulness = at =>
+            {
+                string png = Path.Combine(Path.GetTempPath(), "camframe.png");
+                Run("ffmpeg", "-v error -y -ss " + at.ToString(System.Globalization.CultureInfo.InvariantCulture) + " -i \"" + file + "\" -frames:v 1 \"" + png + "\"");
+                try
+                {
+                    using (var image = new Bitmap(png))
+                    {
+                        var samples = from x in Enumerable.Range(1, 9) from y in Enumerable.Range(1, 9)
+                                      select image.GetPixel(box.X + box.Width * x / 10, box.Y + box.Height * y / 10);
+                        return samples.Average(c => Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)));
+                    }
+                }
+                finally
+                {
+                    File.Delete(png);
+                }
+            };
+            Assert.InRange(colourfulness(duration - 3.2), 60, 255);
+            Assert.InRange(colourfulness(duration - 0.5), 0, 20);
+        }
+
+        [Fact]
+        public void MinimisingHidesTheToolbarAndRegionAndTheTrayBringsThemBack()
+        {
+            // The main window's own toolbar and region frame, joined as AppMainForm.OnLoad joins them.
+            var app = AppMainForm.Instance;
+            var appPrepare = Field<RecordPrepareForm>(app, "recPrepareForm");
+            var appFrame = Field<RegionSelectForm>(app, "regionSelectForm");
+            appPrepare.RelatedRegionSelForm = appFrame;
+            appPrepare.RelatedWebcamPreviewForm = Field<WebcamPreviewForm>(app, "camPreViewForm");
+            appPrepare.RecMode = RecordMode.Screen;
+            app.StartOver();
+            try
+            {
+                Assert.True(appPrepare.Visible && appFrame.Visible);
+                Click(appPrepare, "btnMinimize_Click");
+                Assert.False(appPrepare.Visible || appFrame.Visible);
+                Call(app, "notifyIcon_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.True(appPrepare.Visible && appFrame.Visible);
+
+                Click(appPrepare, "btnMinimize_Click");
+                Assert.False(appPrepare.Visible || appFrame.Visible);
+                Click(app, "tsmiShowMain_Click");
+                Assert.True(appPrepare.Visible && appFrame.Visible);
+            }
+            finally
+            {
+                appPrepare.Hide();
+                appFrame.Hide();
+                // Mono keeps the balloon tip's window after it times out and closes it again when the
+                // tray icon is finalised, once X is gone: the icon is hidden here as at exit.
+                var icon = Field<NotifyIcon>(app, "notifyIcon");
+                icon.Visible = false;
+                icon.Visible = true;
+            }
+        }
+
+        [Fact]
         public void PresetTextsGiveTheirSizes()
         {
             Assert.Equal(new Size(854, 480), RecordEnv.GetPresetRegionSize("YouTube 854x480 (16:9)"));
