@@ -42,6 +42,8 @@ namespace Zenvitor.OnlineRecorder.Controls {
 		protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e) {
 			if (e.Item.Selected && e.Item.Enabled) {
 				e.TextColor = ResMgr.Table.ContentHighlightForeColor;
+			} else if (!e.Item.Enabled) {
+				e.TextColor = SystemColors.GrayText;
 			}
 			base.OnRenderItemText(e);
 		}
