@@ -58,6 +58,19 @@ namespace Zenvitor.OnlineRecorder.BaseForms
         }
 
         /// <summary>
+        /// A form centred on its parent stays inside the screen's working area, as Windows keeps it;
+        /// Mono's CenterParent does not.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            if (StartPosition == FormStartPosition.CenterParent)
+            {
+                Location = ScreenHelper.GetControlInsideScreenWorkingArea(this).Location;
+            }
+            base.OnShown(e);
+        }
+
+        /// <summary>
         /// Cancels a close the user asked for while DisableUserClose is set. This runs before the
         /// derived forms' OnClosing cleanup looks at e.Cancel. (Mono passes no close reason here:
         /// any close not made by DoClose, or by a modal form's DialogResult, counts as the user's.)
