@@ -740,16 +740,16 @@ namespace Zenvitor.OnlineRecorder
             if (RecMode == RecordMode.Screen)
             {
                 // 录屏模式设置
-                // Under Mono a form that loses its owner is left inside a hidden parent window; a
-                // new handle, made below once the webcam controls are hidden, puts it back.
-                bool recreateHandle = Owner != null;
+                // Under Mono a form that loses its owner is left inside a hidden parent window and
+                // is put back on the screen.
+                bool reparent = Owner != null;
                 Owner = null;
+                if (reparent) RegionSelectForm.ReparentToRoot(this);
 
                 btnStartRec.Enabled = true;
                 btnSelWebcam.Enabled = btnSelWebcam.Visible = btnSelWebcam.Checked = false;
                 rddCamReso.Visible = false;
                 btnFullscreen.Visible = rddPresetSizes.Visible = txtSelectedWidth.Visible = lblMultiply.Visible = txtSelectedHeight.Visible = true;
-                if (recreateHandle) RecreateHandle();
 
                 UpdateLayout();
 

@@ -196,6 +196,12 @@ namespace Zenvitor.OnlineRecorder
         [DllImport("libX11.so.6")]
         private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 
+        [DllImport("libX11.so.6")]
+        private static extern int XReparentWindow(IntPtr display, IntPtr window, IntPtr parent, int x, int y);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
         private static bool shapeUnavailable = false;
 
         /// <summary>
@@ -285,6 +291,27 @@ namespace Zenvitor.OnlineRecorder
             catch (Exception ex)
             {
                 log.Warn("Keyboard focus not set: " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Under Mono on X11 a form whose owner is cleared is moved into a hidden parent window;
+        /// this moves it back to the root window at its place. Anywhere else this does nothing.
+        /// </summary>
+        internal static void ReparentToRoot(Form form)
+        {
+            try
+            {
+                IntPtr window;
+                IntPtr display = GetXWindow(form, out window);
+                if (display != IntPtr.Zero)
+                {
+                    XReparentWindow(display, window, XDefaultRootWindow(display), form.Left, form.Top);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Warn("Window not moved back to the screen: " + ex.Message);
             }
         }
 

@@ -197,9 +197,12 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
-        public void BackInTheConfirmDialogCancelsTheStartAndBringsTheToolbarBack()
+        public void AfterSwitchingToWebcamAndBackOneConfirmDialogShowsAndBackCancelsTheStart()
         {
+            prepare.RecMode = RecordMode.Webcam;
+            prepare.RecMode = RecordMode.Screen;
             AppConfig.RecShowHotkeyReminder = true;
+            var dialogs = new System.Collections.Generic.HashSet<RecConfirmForm>();
             bool forced = false;
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             int ticks = 0;
@@ -210,6 +213,7 @@ namespace Zenvitor.OnlineRecorder.Tests
                 {
                     return;
                 }
+                dialogs.Add(dialog);
                 if (++ticks < 5)
                 {
                     Click(dialog, "btnBack_Click");
@@ -226,6 +230,7 @@ namespace Zenvitor.OnlineRecorder.Tests
             timer.Dispose();
 
             Assert.False(forced);
+            Assert.Single(dialogs);
             Assert.False(RecordHelper.IsRecording);
             Assert.Equal(enumRecStatus.Null, Rec.Status);
             Assert.True(prepare.Visible);
