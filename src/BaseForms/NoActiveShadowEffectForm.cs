@@ -64,6 +64,14 @@ namespace Zenvitor.OnlineRecorder.BaseForms
             base.OnClosed(e);
         }
 
+        /// <summary>
+        /// The shadow shows only while its owner shows.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value && owner.Visible);
+        }
+
         private void OnOwnerBoundsChanged(object sender, EventArgs e)
         {
             UpdateShadow();
