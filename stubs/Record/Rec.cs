@@ -101,9 +101,10 @@ namespace Zenvitor.Utils.Record
         public delegate void CompletedEventHandler(string sessionID, MediaInfo mi);
         public delegate void RecordingEventHandler(string sessionID, long millisecond, long dataSize);
 
-        // Raised from the recording's worker thread (see RecSession), in this order: onStart,
-        // onRecording (every 500 ms while running), onPaused / onResume, onStopping, onStopped,
-        // onProcessing, then onCompleted or onError.
+        // onStart is raised on the thread that calls Start, before Start returns; the others from the
+        // recording's worker thread (see RecSession), in this order: onRecording (every 500 ms while
+        // running), onPaused / onResume, onStopping, onStopped, onProcessing, then onCompleted or
+        // onError.
         public static event StartEventHandler onStart;
         public static event ErrorEventHandler onError;
         public static event ResumeEventHandler onResume;
@@ -162,7 +163,8 @@ namespace Zenvitor.Utils.Record
 
         /// <summary>
         /// Records Options.RecordRect (or the webcam when RecordType is Webcam) into Options.OutputFile.
-        /// Returns at once; the recording runs on a worker thread that raises the events.
+        /// Returns once the capture has started (onStart); the recording runs on a worker thread
+        /// that raises the other events.
         /// </summary>
         public static enumErrorCode Start()
         {
@@ -182,9 +184,13 @@ namespace Zenvitor.Utils.Record
                 {
                     session = s;
                     Status = enumRecStatus.Running;
-                    s.Run();
-                    return error;
                 }
+            }
+
+            if (error == enumErrorCode.Success)
+            {
+                s.Run();
+                return error;
             }
 
             if (error == enumErrorCode.NotEnoughSpace)
@@ -249,8 +255,8 @@ namespace Zenvitor.Utils.Record
         }
 
         /// <summary>
-        /// Moves the capture origin (screen coordinates); it takes effect from the next segment,
-        /// that is after a pause.
+        /// Moves the capture origin (screen coordinates). Once the place has settled, the current
+        /// segment ends and the next one records the new place.
         /// </summary>
         public static void MoveRegionLocation(int x, int y)
         {

@@ -1,9 +1,10 @@
 // Part of the stand-in for the maker's recording engine (Zenvitor.Utils.Record): one recording,
-// handed to ffmpeg. Each run between start/resume and pause/stop is one segment, a separate ffmpeg
-// process (x11grab from $DISPLAY, or the stand-in camera's lavfi source, with the lavfi sound
-// sources) writing a Matroska file in a temporary folder; pausing ends the segment ('q' on ffmpeg's
-// standard input) and stopping joins the segments into the output file with the concat demuxer.
-// The events are raised from this recording's worker thread, one at a time and in order.
+// handed to ffmpeg. Each run between start/resume and pause/stop (or a move of the region) is one
+// segment, a separate ffmpeg process (x11grab from $DISPLAY, or the stand-in camera's lavfi source,
+// with the lavfi sound sources) writing a Matroska file in a temporary folder; pausing ends the
+// segment ('q' on ffmpeg's standard input) and stopping joins the segments into the output file
+// with the concat demuxer. The first segment starts and onStart is raised on the thread that calls
+// Run; the later events are raised from this recording's worker thread, one at a time and in order.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -54,6 +55,8 @@ namespace Zenvitor.Utils.Record
         private readonly enumRecType recordType;
         private readonly Size frameSize;
         private Point origin;
+        private Point segmentOrigin;
+        private int movedAt;
         private readonly float frameRate;
         private readonly string format;
         private readonly string videoCodec;
@@ -191,6 +194,14 @@ namespace Zenvitor.Utils.Record
 
         public void Run()
         {
+            string error = StartSegment();
+            if (error != null)
+            {
+                Fail(error);
+                return;
+            }
+
+            Rec.RaiseStart(id);
             Thread worker = new Thread(Work);
             worker.IsBackground = true;
             worker.Name = "Rec " + id;
@@ -214,6 +225,19 @@ namespace Zenvitor.Utils.Record
             lock (originLock)
             {
                 origin = new Point(x, y);
+                movedAt = Environment.TickCount;
+            }
+        }
+
+        /// <summary>
+        /// Whether the region has moved since the current segment started and has stayed put for a
+        /// moment (the drag has settled).
+        /// </summary>
+        private bool MovedAndSettled()
+        {
+            lock (originLock)
+            {
+                return origin != segmentOrigin && Environment.TickCount - movedAt >= 300;
             }
         }
 
@@ -221,14 +245,6 @@ namespace Zenvitor.Utils.Record
         {
             try
             {
-                string error = StartSegment();
-                if (error != null)
-                {
-                    Fail(error);
-                    return;
-                }
-
-                Rec.RaiseStart(id);
                 while (state != State.Ended)
                 {
                     if (aborted)
@@ -259,6 +275,18 @@ namespace Zenvitor.Utils.Record
                     {
                         Fail("ffmpeg ended while recording: " + LastErrors());
                         return;
+                    }
+
+                    if (MovedAndSettled())
+                    {
+                        // The capture follows the region: the next segment records the new place.
+                        EndSegment();
+                        string error = StartSegment();
+                        if (error != null)
+                        {
+                            Fail(error);
+                            return;
+                        }
                     }
 
                     long elapsed = Elapsed();
@@ -500,7 +528,7 @@ namespace Zenvitor.Utils.Record
                 Point at;
                 lock (originLock)
                 {
-                    at = origin;
+                    at = segmentOrigin = origin;
                 }
 
                 // No probing: the capture starts at once, so the clock (started when ffmpeg
