@@ -1540,6 +1540,7 @@ namespace Zenvitor.OnlineRecorder {
             this.ClientSize = new Size(960, 640);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlPlayer);
+            this.KeyPreview = true;
             this.MinimumSize = new Size(480, 396);
             this.Name = "VideoPlayForm";
             this.StartPosition = FormStartPosition.CenterScreen;

@@ -121,7 +121,8 @@ namespace Zenvitor.OnlineRecorder.Tests
         public void SaveFormSavesTheWholeRecordingOrTheSelectedPart()
         {
             var file = MakeVideo(4);
-            var dir = Path.Combine(Path.GetTempPath(), "saved_" + Guid.NewGuid().ToString("N"));
+            var dir = FileDirectoryHelper.GetDefaultOutputDirectory();
+            var home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Zenvitor", App.StorageName);
             FileSaveNewForm.GetClipTimeHandler selection = (out long s, out long d, bool all, out double time) =>
             {
                 time = 4;
@@ -130,18 +131,26 @@ namespace Zenvitor.OnlineRecorder.Tests
             };
             FileSaveNewForm.GetClipTime += selection;
             MessageBoxForm.TestAnswer = text => DialogResult.Yes;
+            string saved = null;
             try
             {
                 // The whole video keeps the recording's name; a part is named by date and time.
-                Assert.Equal(4.0, ProbeDuration(Save(file, dir, false, "^" + Regex.Escape(Path.GetFileNameWithoutExtension(file)) + "$")), 1);
-                Assert.Equal(2.0, ProbeDuration(Save(file, dir, true, @"^\d{8}_\d{6}$")), 1);
+                // Both go into the default output folder, <home>\Zenvitor\<product>\.
+                saved = Path.Combine(home, Path.GetFileName(Save(file, dir, false, "^" + Regex.Escape(Path.GetFileNameWithoutExtension(file)) + "$")));
+                Assert.Equal(4.0, ProbeDuration(saved), 1);
+                File.Delete(saved);
+                saved = Path.Combine(home, Path.GetFileName(Save(file, dir, true, @"^\d{8}_\d{6}$")));
+                Assert.Equal(2.0, ProbeDuration(saved), 1);
             }
             finally
             {
                 FileSaveNewForm.GetClipTime -= selection;
                 MessageBoxForm.TestAnswer = null;
                 File.Delete(file);
-                Directory.Delete(dir, true);
+                if (saved != null)
+                {
+                    File.Delete(saved);
+                }
             }
         }
 

@@ -1,5 +1,6 @@
 // Part of the stand-in for the maker's recording engine (Zenvitor.Utils.Record): starting Debian's
-// ffmpeg and ffprobe, which do the capture, encoding and conversion here.
+// ffmpeg and ffprobe, which do the capture, encoding and conversion here. The engine takes Windows
+// paths: a backslash in a path handed to them becomes a slash, as MONO_IOMAP reads the program's own.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -248,9 +249,18 @@ namespace Zenvitor.Utils.Record
             return text.Length > 600 ? text.Substring(text.Length - 600) : text;
         }
 
+        /// <summary>
+        /// The path for ffmpeg, naming the file the program's own calls mean: MONO_IOMAP takes a
+        /// backslash as a folder separator there, so it becomes a slash (on Windows nothing changes).
+        /// </summary>
+        public static string ToolPath(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
         public static string Quote(string path)
         {
-            return "\"" + path.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+            return "\"" + ToolPath(path).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
         }
 
         public static string Number(double value)

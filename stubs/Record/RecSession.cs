@@ -356,7 +356,7 @@ namespace Zenvitor.Utils.Record
 
             Rec.RaiseProcessing(id, 0, "", "", outputFile);
             string list = Path.Combine(tempDir, "segments.txt");
-            File.WriteAllLines(list, parts.Select(f => "file '" + f.Replace("'", "'\\''") + "'"));
+            File.WriteAllLines(list, parts.Select(f => "file '" + FFmpeg.ToolPath(f).Replace("'", "'\\''") + "'"));
 
             string encode = format == "GIF" ? "-vf \"split[a][b];[a]palettegen[p];[b][p]paletteuse\"" : "-map 0 -c copy";
             string args = string.Format("-f concat -safe 0 -i {0} {1} -f {2} {3}",
