@@ -66,7 +66,7 @@ namespace Zenvitor.CommUtilities
                 }
                 if (!GrabKey(hwnd, i + 1, modifiers, key))
                 {
-                    log.WarnFormat("Hot key {0} ({1}) is taken by another program.", info.Name, info.Keys);
+                    log.WarnFormat("Hot key {0} ({1}) could not be grabbed on the X display.", info.Name, info.Keys);
                     failedKeys.Add(info.Keys);
                     continue;
                 }
