@@ -93,6 +93,38 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void PausedPlayerRedrawsItsPictureAtEachSizeWhileFullScreenIsToggled()
+        {
+            var file = MakeVideo(2);
+            var form = new VideoPlayForm { Independent = true };
+            try
+            {
+                form.VideoFile = file;
+                form.Show();
+                var player = Field<VideoPlayer>(form, "videoPlayer");
+                WaitFor(() => Field<System.Drawing.Bitmap>(player, "lastFrame") != null, 5000);
+                Click(form, "btnPlay_Click");
+                Assert.Equal(VideoPlayer.PlayState.Paused, player.CurPlayState);
+
+                // Each size change redraws the paused picture from pool threads, two at a time.
+                for (int i = 0; i < 30; i++)
+                {
+                    Click(form, "picPlayer_DoubleClick");
+                    WaitFor(() => false, 40);
+                }
+
+                var window = Control.FromHandle(player.PlayerWindow);
+                Assert.True(WaitFor(() => Field<System.Drawing.Bitmap>(player, "lastFrame").Size == window.ClientSize, 5000));
+                Assert.Equal(VideoPlayer.PlayState.Paused, player.CurPlayState);
+            }
+            finally
+            {
+                form.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void SaveAndUploadAskSignedOutUsersToSignIn()
         {
             Assert.False(Account.IsLogined);
