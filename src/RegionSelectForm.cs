@@ -194,6 +194,9 @@ namespace Zenvitor.OnlineRecorder
         private static extern int XFlush(IntPtr display);
 
         [DllImport("libX11.so.6")]
+        private static extern int XSync(IntPtr display, bool discard);
+
+        [DllImport("libX11.so.6")]
         private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 
         [DllImport("libX11.so.6")]
@@ -211,9 +214,8 @@ namespace Zenvitor.OnlineRecorder
         private static IntPtr GetXWindow(Control form, out IntPtr window)
         {
             window = IntPtr.Zero;
-            Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
-            object display = xplat == null ? null : xplat.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            if (display == null || (IntPtr)display == IntPtr.Zero)
+            IntPtr display = GetXDisplay();
+            if (display == IntPtr.Zero)
             {
                 return IntPtr.Zero;
             }
@@ -222,7 +224,39 @@ namespace Zenvitor.OnlineRecorder
             object hwnd = hwndType.GetMethod("ObjectFromHandle", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { form.Handle });
             window = (IntPtr)hwndType.GetField("whole_window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(hwnd);
-            return (IntPtr)display;
+            return display;
+        }
+
+        /// <summary>
+        /// Under Mono on X11, the display the forms draw on; anywhere else zero.
+        /// </summary>
+        private static IntPtr GetXDisplay()
+        {
+            Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object display = xplat == null ? null : xplat.GetField("DisplayHandle", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return display == null ? IntPtr.Zero : (IntPtr)display;
+        }
+
+        /// <summary>
+        /// Under Mono on X11 the forms' drawing, hiding and closing wait in the program until it
+        /// is back in its message loop; this hands them to the X server and returns once it has
+        /// carried them out, so they are on the screen, as on Windows. Anywhere else this does
+        /// nothing.
+        /// </summary>
+        internal static void SyncDisplay()
+        {
+            try
+            {
+                IntPtr display = GetXDisplay();
+                if (display != IntPtr.Zero)
+                {
+                    XSync(display, false);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Warn("X display not synchronised: " + ex.Message);
+            }
         }
 
         /// <summary>

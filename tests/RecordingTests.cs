@@ -140,6 +140,56 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void TheCountdownShowsGoOnTheScreenAndIsNotInTheRecordingsFirstFrame()
+        {
+            AppConfig.RecShowCountdown = true;
+            // What is on the screen in the region from before the countdown until after the start, as
+            // another program sees it.
+            string seen = Path.Combine(Path.GetTempPath(), "countdown.mkv");
+            string file;
+            using (var grab = Process.Start(new ProcessStartInfo("ffmpeg", string.Format("-v error -y -f x11grab -framerate 20 -video_size {0}x{1} -i {2}+{3},{4} -t 6 -c:v ffv1 \"{5}\"",
+                Region.Width, Region.Height, Environment.GetEnvironmentVariable("DISPLAY"), Region.X, Region.Y, seen)) { UseShellExecute = false }))
+            {
+                file = Record(prepare.StartRec, 1000, RecordHelper.StopRecording);
+                grab.WaitForExit();
+            }
+
+            Func<string, string, Bitmap> frame = (video, select) =>
+            {
+                string png = Path.Combine(Path.GetTempPath(), "countdownframe.png");
+                Run("ffmpeg", "-v error -y -i \"" + video + "\" -vf \"" + select + "\" -frames:v 1 \"" + png + "\"");
+                var image = new Bitmap(new MemoryStream(File.ReadAllBytes(png)));
+                File.Delete(png);
+                return image;
+            };
+            Func<Bitmap, Bitmap, int> changed = (a, b) => (from x in Enumerable.Range(0, a.Width / 2) from y in Enumerable.Range(0, a.Height / 2)
+                let p = a.GetPixel(x * 2, y * 2) let q = b.GetPixel(x * 2, y * 2)
+                where Math.Abs(p.R - q.R) + Math.Abs(p.G - q.G) + Math.Abs(p.B - q.B) > 90 select 1).Count();
+            // The first frame is the screen as it is while recording: no card is left in it.
+            using (var first = frame(file, "select='eq(n\\,0)'"))
+            using (var later = frame(file, "select='eq(n\\,10)'"))
+            {
+                Assert.InRange(changed(first, later), 0, 5);
+            }
+            // "GO!" is drawn in red.
+            string frames = Path.Combine(Path.GetTempPath(), "countdownframes");
+            Directory.CreateDirectory(frames);
+            Run("ffmpeg", "-v error -y -i \"" + seen + "\" -vf scale=160:-1 \"" + Path.Combine(frames, "%03d.png") + "\"");
+            Func<string, bool> showsGo = png =>
+            {
+                using (var image = new Bitmap(png))
+                {
+                    return (from x in Enumerable.Range(0, image.Width) from y in Enumerable.Range(0, image.Height)
+                            let c = image.GetPixel(x, y) where c.R > 200 && c.G < 120 && c.B < 120 select 1).Count() > 20;
+                }
+            };
+            bool goSeen = Directory.GetFiles(frames).Any(showsGo);
+            Directory.Delete(frames, true);
+            Assert.True(goSeen);
+            File.Delete(seen);
+        }
+
+        [Fact]
         public void HotkeysStartPauseResumeHideAndStopOneFileWithoutThePausedTime()
         {
             AppMainForm.UpdateHotkeys(null);

@@ -43,7 +43,10 @@ namespace Zenvitor.OnlineRecorder.BaseForms
                 waitingLocation = null;
                 CaptureBackground();
             }
+            // As on Windows, the bitmap is on the screen when this returns.
             Invalidate();
+            Update();
+            RegionSelectForm.SyncDisplay();
         }
 
         protected override void SetVisibleCore(bool value)
@@ -65,6 +68,18 @@ namespace Zenvitor.OnlineRecorder.BaseForms
                 }
             }
             base.SetVisibleCore(value);
+            if (!value)
+            {
+                // As on Windows, a hidden window is off the screen before the caller goes on.
+                RegionSelectForm.SyncDisplay();
+            }
+        }
+
+        protected override void DestroyHandle()
+        {
+            base.DestroyHandle();
+            // So is a closed one.
+            RegionSelectForm.SyncDisplay();
         }
 
         protected override void OnPaint(PaintEventArgs e)
