@@ -103,6 +103,16 @@ namespace Zenvitor.OnlineRecorder.Tests
                 lines.Any(l => l.Trim() == "codec_type=audio"));
         }
 
+        /// <summary>The first picture ffmpeg gives for the arguments (input, seek, filter).</summary>
+        static Bitmap Frame(string args)
+        {
+            string png = Path.Combine(Path.GetTempPath(), "testframe.png");
+            Run("ffmpeg", "-v error -y " + args + " -frames:v 1 \"" + png + "\"");
+            var image = new Bitmap(new MemoryStream(File.ReadAllBytes(png)));
+            File.Delete(png);
+            return image;
+        }
+
         static void Hotkey(int id)
         {
             // As Windows delivers a registered hotkey: WM_HOTKEY to the main window.
@@ -127,16 +137,13 @@ namespace Zenvitor.OnlineRecorder.Tests
             Assert.False(info.Item3);
             // The free tier's watermark sits in the frame where the recorder was told to put it.
             Rectangle mark = WatermarkHelper.CalcWatermarkImageBounds(Region.Size, ResMgr.Table.LogoPrint);
-            string png = Path.Combine(Path.GetTempPath(), "h5frame.png");
-            Run("ffmpeg", "-v error -y -ss 1 -i \"" + file + "\" -frames:v 1 \"" + png + "\"");
-            using (var frameImage = new Bitmap(png))
+            using (var frameImage = Frame("-ss 1 -i \"" + file + "\""))
             using (var logo = new Bitmap(ResMgr.Table.LogoPrint))
             {
                 Color want = logo.GetPixel(logo.Width / 2, logo.Height / 2);
                 Color got = frameImage.GetPixel(mark.X + mark.Width / 2, mark.Y + mark.Height / 2);
                 Assert.InRange(Math.Abs(want.R - got.R) + Math.Abs(want.G - got.G) + Math.Abs(want.B - got.B), 0, 60);
             }
-            File.Delete(png);
         }
 
         [Fact]
@@ -154,20 +161,12 @@ namespace Zenvitor.OnlineRecorder.Tests
                 grab.WaitForExit();
             }
 
-            Func<string, string, Bitmap> frame = (video, select) =>
-            {
-                string png = Path.Combine(Path.GetTempPath(), "countdownframe.png");
-                Run("ffmpeg", "-v error -y -i \"" + video + "\" -vf \"" + select + "\" -frames:v 1 \"" + png + "\"");
-                var image = new Bitmap(new MemoryStream(File.ReadAllBytes(png)));
-                File.Delete(png);
-                return image;
-            };
             Func<Bitmap, Bitmap, int> changed = (a, b) => (from x in Enumerable.Range(0, a.Width / 2) from y in Enumerable.Range(0, a.Height / 2)
                 let p = a.GetPixel(x * 2, y * 2) let q = b.GetPixel(x * 2, y * 2)
                 where Math.Abs(p.R - q.R) + Math.Abs(p.G - q.G) + Math.Abs(p.B - q.B) > 90 select 1).Count();
             // The first frame is the screen as it is while recording: no card is left in it.
-            using (var first = frame(file, "select='eq(n\\,0)'"))
-            using (var later = frame(file, "select='eq(n\\,10)'"))
+            using (var first = Frame("-i \"" + file + "\""))
+            using (var later = Frame("-i \"" + file + "\" -vf \"select='eq(n\\,10)'\""))
             {
                 Assert.InRange(changed(first, later), 0, 5);
             }
@@ -339,20 +338,11 @@ namespace Zenvitor.OnlineRecorder.Tests
             double duration = Probe(file).Item2;
             Func<double, double> colourfulness = at =>
             {
-                string png = Path.Combine(Path.GetTempPath(), "camframe.png");
-                Run("ffmpeg", "-v error -y -ss " + at.ToString(System.Globalization.CultureInfo.InvariantCulture) + " -i \"" + file + "\" -frames:v 1 \"" + png + "\"");
-                try
+                using (var image = Frame("-ss " + at.ToString(System.Globalization.CultureInfo.InvariantCulture) + " -i \"" + file + "\""))
                 {
-                    using (var image = new Bitmap(png))
-                    {
-                        var samples = from x in Enumerable.Range(1, 9) from y in Enumerable.Range(1, 9)
-                                      select image.GetPixel(box.X + box.Width * x / 10, box.Y + box.Height * y / 10);
-                        return samples.Average(c => Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)));
-                    }
-                }
-                finally
-                {
-                    File.Delete(png);
+                    var samples = from x in Enumerable.Range(1, 9) from y in Enumerable.Range(1, 9)
+                                  select image.GetPixel(box.X + box.Width * x / 10, box.Y + box.Height * y / 10);
+                    return samples.Average(c => Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)));
                 }
             };
             Assert.InRange(colourfulness(duration - 3.2), 60, 255);
