@@ -1203,9 +1203,9 @@ namespace Zenvitor.OnlineRecorder {
                     displayWidth = (int) (displayHeight * ratio);
                 }
 
-                this.picPlayer.Size = new Size(displayWidth, displayHeight);
-                this.picPlayer.Location = new Point((this.pnlPlayer.Width - this.picPlayer.Width) / 2,
-                                                    (this.pnlPlayer.Height - this.picPlayer.Height) / 2);
+                this.picPlayer.Bounds = new Rectangle((this.pnlPlayer.Width - displayWidth) / 2,
+                                                      (this.pnlPlayer.Height - displayHeight) / 2,
+                                                      displayWidth, displayHeight);
                 this.calculatingSize = false;
             } else {
                 float ratio = (float) videoWidth / (float) videoHeight;
@@ -1227,9 +1227,9 @@ namespace Zenvitor.OnlineRecorder {
                     displayHeight++;
                 }
 
-                this.picPlayer.Size = new Size(displayWidth, displayHeight);
-                this.picPlayer.Location = new Point((this.Size.Width - this.picPlayer.Width) / 2,
-                                                    (this.pnlPlayer.Height - this.picPlayer.Height) / 2);
+                this.picPlayer.Bounds = new Rectangle((this.Size.Width - displayWidth) / 2,
+                                                      (this.pnlPlayer.Height - displayHeight) / 2,
+                                                      displayWidth, displayHeight);
             }
         }
 

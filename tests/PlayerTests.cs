@@ -125,6 +125,37 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void AFullScreenRecordingFillsTheScreenInTheFullScreenPlayerAndIsCentredAgainAfterEscape()
+        {
+            var screen = Screen.PrimaryScreen.Bounds;
+            var file = MakeVideo(2, screen.Width + "x" + screen.Height);
+            var form = new VideoPlayForm { Independent = true };
+            try
+            {
+                form.VideoFile = file;
+                form.Show();
+                var picture = Field<PictureBox>(form, "picPlayer");
+                WaitFor(() => false, 300);
+                Assert.True(picture.Left > 0);
+
+                // PointToScreen asks the X server where the picture's window is.
+                Click(form, "picPlayer_DoubleClick");
+                WaitFor(() => false, 300);
+                Assert.Equal(screen, picture.RectangleToScreen(picture.ClientRectangle));
+
+                Call(form, "VideoPlayForm_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                WaitFor(() => false, 300);
+                Assert.True(picture.Left > 0);
+                Assert.Equal(picture.Parent.PointToScreen(picture.Location), picture.PointToScreen(System.Drawing.Point.Empty));
+            }
+            finally
+            {
+                form.Close();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void SaveAndUploadAskSignedOutUsersToSignIn()
         {
             Assert.False(Account.IsLogined);
@@ -274,10 +305,10 @@ namespace Zenvitor.OnlineRecorder.Tests
             return form;
         }
 
-        private static string MakeVideo(int seconds)
+        private static string MakeVideo(int seconds, string size = "320x240")
         {
             var file = Path.Combine(Path.GetTempPath(), "rec_" + Guid.NewGuid().ToString("N") + ".mp4");
-            Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=duration={0}:size=320x240:rate=25 -c:v mpeg4 \"{1}\"", seconds, file));
+            Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=duration={0}:size={2}:rate=25 -c:v mpeg4 \"{1}\"", seconds, file, size));
             return file;
         }
 
