@@ -584,18 +584,23 @@ namespace Zenvitor.OnlineRecorder
  
         private void StartNotifyIconTimer()
         {
-            // Elapsed is raised on a thread-pool thread, not the UI thread. Each call creates a
-            // new timer and assigns it to the field.
+            // Elapsed is raised on a thread-pool thread, not the UI thread, so the tick is handed
+            // to the UI thread. Each call creates a new timer and assigns it to the field.
             this.notifyIconTimer = new System.Timers.Timer();
             this.notifyIconTimer.Interval = 400;
-            this.notifyIconTimer.Elapsed += new ElapsedEventHandler((Sender, ex) =>
+            this.notifyIconTimer.Elapsed += new ElapsedEventHandler((Sender, ex) => this.SafeBeginInvokeCallback(() =>
             {
+                // A tick queued before its timer was stopped is dropped.
+                if (Sender != this.notifyIconTimer)
+                {
+                    return;
+                }
                 // On each 400 ms tick the count goes up. UpdateNotifyIcon sets the recording icon
                 // on odd counts, for example counts 1, 3 and 5 at about 400, 1200 and 2000 ms.
                 // Even counts leave the icon unchanged.
                 this.notifyIconTimerTickCount++;
                 this.UpdateNotifyIcon();
-            });
+            }));
             this.notifyIconTimer.Start();
         }
 
@@ -604,8 +609,8 @@ namespace Zenvitor.OnlineRecorder
             if (this.notifyIconTimer != null)
             {
                 System.Timers.Timer t = this.notifyIconTimer;
-                // The field is cleared before stopping, so OnClosing and later calls see no timer.
-                // An Elapsed callback that was already queued may still run once.
+                // The field is cleared before stopping, so OnClosing and later calls see no timer,
+                // and an Elapsed callback that was already queued drops its tick.
                 this.notifyIconTimer = null;
                 // stop timer.
                 t.Stop();

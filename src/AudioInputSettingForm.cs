@@ -56,7 +56,7 @@ namespace Zenvitor.OnlineRecorder
         {
             // Opens the Windows Sound control panel on its recording tab; the dialog stays open
             // and the device list is not reloaded afterwards.
-            System.Diagnostics.Process.Start("rundll32.exe", "shell32.dll,Control_RunDLL mmsys.cpl @1");
+            System.Diagnostics.Process.Start("rundll32.exe", "shell32.dll,Control_RunDLL mmsys.cpl @1")?.Dispose();
         }
         #endregion
 

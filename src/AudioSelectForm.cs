@@ -14,9 +14,10 @@ namespace Zenvitor.OnlineRecorder
         {
             this.InitializeComponent();
 
-            // Keeps the boxes in step with changes made elsewhere. The handler is removed again in
-            // OnClosed.
+            // Keeps the boxes and their texts in step with changes made elsewhere. The handlers are
+            // removed again in OnClosed.
             AppConfig.PropertyChanged += OnAppConfigChanged;
+            LanguageHelper.LanguageChanged += OnLanguageChanged;
             // Options that need a missing device are disabled. Both needs a playback and a
             // recording device.
             chkSysSound.Enabled = RecordEnv.HasPlaybackDevice;

@@ -135,6 +135,7 @@ namespace Zenvitor.OnlineRecorder
             {
                 return;
             }
+            curFontFamily = fontFamily;
 
             // Old Font objects are replaced without being disposed, and controls already given
             // them keep them until assigned again.

@@ -36,7 +36,10 @@ namespace Zenvitor.OnlineRecorder
             {
                 instance = null;
             };
-            instance.ShowDialog();
+            using (instance)
+            {
+                instance.ShowDialog();
+            }
         }
 
         private LoginReminderForm()

@@ -571,8 +571,9 @@ namespace Zenvitor.OnlineRecorder
         {
             // LParam packs screen coordinates as two signed 16-bit words. LOWORD and HIWORD cast
             // through short so positions left of or above the primary monitor come out negative
-            // instead of near 65535.
-            var p = m.LParam.ToInt32();
+            // instead of near 65535. The low 32 bits are taken unchecked: a 64-bit LParam holds
+            // them zero-extended, above the int range when y is negative.
+            var p = unchecked((int)m.LParam.ToInt64());
             //鼠标坐标
             var cp = new Point(LOWORD(p), HIWORD(p));
             cp = PointToClient(cp);

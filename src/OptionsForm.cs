@@ -136,15 +136,16 @@ namespace Zenvitor.OnlineRecorder
 
         protected override void OnLoad(EventArgs e)
         {
+            // Centres on the owner only when it can be seen. A hidden or minimized owner would
+            // place the dialog off-screen or at an odd spot. Set before base.OnLoad, which places
+            // a modal form by it.
+            this.StartPosition = (this.Owner != null && this.Owner.Visible && this.Owner.WindowState != FormWindowState.Minimized) ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen;
             base.OnLoad(e);
             // The designer leaves the general tab checked. The record page is forced here on every
             // load, and the page visibility is set directly rather than through the CheckedChanged
             // handlers.
             this.recSetCtrl.Visible = this.ilblRecSet.Checked = true;
             this.genSetCtrl.Visible = this.ilblGenSet.Checked = false;
-            // Centres on the owner only when it can be seen. A hidden or minimized owner would
-            // place the dialog off-screen or at an odd spot.
-            this.StartPosition = (this.Owner != null && this.Owner.Visible && this.Owner.WindowState != FormWindowState.Minimized) ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen;
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -242,7 +242,7 @@ namespace Zenvitor.OnlineRecorder
 
         private bool WmNcHitTest(ref Message m)
         {
-            int value = m.LParam.ToInt32();
+            int value = unchecked((int)m.LParam.ToInt64());
             Point pt = new Point(PopupFrameForm.LOWORD(value), PopupFrameForm.HIWORD(value));
             pt = this.PointToClient(pt);
             // Reporting the header as caption lets Windows move the window when the header is

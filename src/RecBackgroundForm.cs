@@ -598,7 +598,7 @@ namespace Zenvitor.OnlineRecorder
             rect.Offset(-this.Location.X, -this.Location.Y);
 
             RecRegion = rect;
-            Rec.MoveRegionLocation(rect.X, rect.Y);
+            Rec.MoveRegionLocation(rect.X + this.Location.X, rect.Y + this.Location.Y);
             this.Refresh();
         }
 

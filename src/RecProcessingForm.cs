@@ -76,6 +76,7 @@ namespace Zenvitor.OnlineRecorder
                 if (ctrl != null && Controls.Contains(ctrl))
                 {
                     Controls.Remove(ctrl);
+                    ctrl.Dispose();
                 }
 
                 fileStatus.Remove(filePath);

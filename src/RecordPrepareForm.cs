@@ -913,11 +913,11 @@ namespace Zenvitor.OnlineRecorder
             int yPadding = DpiHelper.GetScaledValue(8, ScaleXY.Y);
             int y = targetBounds.Bottom + yPadding;
             // If the toolbar does not fit below the target, the code first tries above the top of
-            // the screen bounds. If that leaves less than MaxChildHeight for drop-down children,
+            // the target. If that leaves less than MaxChildHeight for drop-down children,
             // it places the toolbar inside the target, two toolbar heights above its bottom edge.
             if (y + Height > screenBounds.Bottom)// 如果showbufferBar位置的中心已经显示不下，那么试着放到上面。
             {
-                y = screenBounds.Top - yPadding - Height;
+                y = targetBounds.Top - yPadding - Height;
                 if (y - MaxChildHeight < screenBounds.Top)
                 {
                     y = targetBounds.Bottom - yPadding - Height * 2;
@@ -1187,6 +1187,7 @@ namespace Zenvitor.OnlineRecorder
                 cboOutputReso.Enabled = false;
                 return;
             }
+            cboOutputReso.Enabled = true;
             for (int i = 0; i < dev.DeviceProperties.Length; ++i)
             {
                 var resoProperty = dev.DeviceProperties[i];

@@ -139,6 +139,9 @@ namespace Zenvitor.OnlineRecorder
             // Start happens only after the countdown, so the countdown itself is not recorded.
             if (!StartRecording())
             {
+                // The shown background form goes with the failed start (an error from the
+                // recorder may have closed it already).
+                recBkgForm?.DoClose();
                 return false;
             }
 
@@ -152,6 +155,9 @@ namespace Zenvitor.OnlineRecorder
 
             if (!StartRecording())
             {
+                // The shown background form goes with the failed start (an error from the
+                // recorder may have closed it already).
+                recBkgForm?.DoClose();
                 return false;
             }
 

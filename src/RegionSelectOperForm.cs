@@ -243,7 +243,7 @@ namespace Zenvitor.OnlineRecorder
                 int scaledMargins = DpiHelper.GetScaledValue(8, ScaleXY.X); // 等比缩放。
                 Rectangle bounds = Screen.FromHandle(this.Handle).Bounds;
 
-                Rectangle selRect = this.OwnerForm.SelectedRegion;
+                Rectangle selRect = this.OwnerForm != null ? this.OwnerForm.SelectedRegion : Rectangle.Empty;
                 int midLeft = selRect.X - scaledMargins - this.gripper1.Width;
                 int midTop = selRect.Y - scaledMargins - this.gripper1.Height;
 

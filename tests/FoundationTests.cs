@@ -40,6 +40,8 @@ namespace Zenvitor.OnlineRecorder.Tests
             int raised = 0;
             LanguageHelper.LangChangedEventHanler handler = () => raised++;
             LanguageHelper.LanguageChanged += handler;
+            var audioForm = new AudioSelectForm();
+            audioForm.ShowNoActive();
             try
             {
                 items[0].PerformClick();
@@ -50,9 +52,12 @@ namespace Zenvitor.OnlineRecorder.Tests
                 Assert.True(items[0].Checked);
                 Assert.False(items[1].Checked);
                 Assert.Equal("Beenden", Lang.Get("CommExit"));
+                // An open window takes the new texts.
+                Assert.Equal("Systemton", Field<Controls.CustomCheckBox>(audioForm, "chkSysSound").CustomText);
             }
             finally
             {
+                audioForm.DoClose();
                 LanguageHelper.LanguageChanged -= handler;
                 AppConfig.AppLanguage = "English";
             }

@@ -35,6 +35,17 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void AnOverlayWithoutAnOwnerLoadsWithItsGrippersAroundAnEmptyRegion()
+        {
+            using (var overlay = new RegionSelectOperForm(null))
+            {
+                overlay.Show();
+                var middle = Field<RegionSizingGripper>(overlay, "gripper5");
+                Assert.Equal(new Point(-middle.Width / 2, -middle.Height / 2), middle.Location);
+            }
+        }
+
+        [Fact]
         public void WebcamPreviewPreparesTheFirstCameraAndTakesTheChosenFrameSize()
         {
             using (var preview = new WebcamPreviewForm())
