@@ -129,13 +129,12 @@ namespace Zenvitor.OnlineRecorder
         }
 
         /// <summary>
-        /// Takes a location in client coordinates but passes the same numbers to the recorder; they
-        /// agree only while the form's origin is at 0,0.
+        /// Takes a location in client coordinates; the recorder gets it in screen coordinates.
         /// </summary>
         public void MoveRecRegionToLocation(Point dstLocation)
         {
             RecRegion = new Rectangle(dstLocation, RecRegion.Size);
-            Zenvitor.Utils.Record.Rec.MoveRegionLocation(dstLocation.X, dstLocation.Y);
+            Zenvitor.Utils.Record.Rec.MoveRegionLocation(dstLocation.X + this.Location.X, dstLocation.Y + this.Location.Y);
             this.Refresh();
         }
 
