@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 using Zenvitor.OnlineRecorder.Controls;
 using Xunit;
 
@@ -68,6 +70,36 @@ namespace Zenvitor.OnlineRecorder.Tests
                 label.Font = Fonts.Font14;
                 label.Text = "Pause/resume recording Ctrl+Alt+F3\nStop recording Ctrl+Alt+F2\nShow/hide the toolbar Ctrl+Alt+F4";
                 Assert.True(label.Height >= 3 * label.Font.Height, "height " + label.Height);
+            }
+        }
+
+        [Fact]
+        public void ArrowItemDrawsItsIconTurnedOverOnEveryPaintUntilClickedAndKeepsTheIcon()
+        {
+            // As the player's upload menu sets its arrow: the icon points up in its top row.
+            using (var icon = new Bitmap(16, 16))
+            using (var canvas = new Bitmap(16, 16))
+            using (var g = Graphics.FromImage(canvas))
+            using (var item = new ToolStripMenuItemEx { AutoSize = false, ShowArrow = true, ImageSize = new Size(16, 16) })
+            {
+                using (var ig = Graphics.FromImage(icon))
+                {
+                    ig.Clear(Color.White);
+                    ig.FillRectangle(Brushes.Red, 0, 0, 16, 4);
+                }
+                item.Width = 16;
+                item.SetImages(icon, icon);
+                for (int i = 0; i < 2; i++)
+                {
+                    TestHelpers.Call(item, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 16, 16)));
+                    Assert.Equal(Color.Red.ToArgb(), canvas.GetPixel(8, 15).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), canvas.GetPixel(8, 0).ToArgb());
+                }
+                Assert.Equal(Color.Red.ToArgb(), icon.GetPixel(8, 0).ToArgb());
+
+                item.IsClick = true;
+                TestHelpers.Call(item, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 16, 16)));
+                Assert.Equal(Color.Red.ToArgb(), canvas.GetPixel(8, 0).ToArgb());
             }
         }
     }

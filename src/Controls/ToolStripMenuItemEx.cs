@@ -143,9 +143,12 @@ namespace Zenvitor.OnlineRecorder.Controls
                 }
                 else
                 {
-                    Image img = this.Image;
-                    img.RotateFlip(RotateFlipType.Rotate180FlipX);
-                    e.Graphics.DrawImage(img, new Rectangle((this.Width - ImageSize.Width) / 2, 0, ImageSize.Width, ImageSize.Height));
+                    // A turned-over copy is drawn, so the shared icon keeps its direction.
+                    using (Image img = (Image)this.Image.Clone())
+                    {
+                        img.RotateFlip(RotateFlipType.Rotate180FlipX);
+                        e.Graphics.DrawImage(img, new Rectangle((this.Width - ImageSize.Width) / 2, 0, ImageSize.Width, ImageSize.Height));
+                    }
                 }
             }
         }
