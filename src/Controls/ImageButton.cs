@@ -62,9 +62,9 @@ namespace Zenvitor.OnlineRecorder.Controls {
 				return _checked;
 			}
 			set {
-				if (_checked != value) {
+				if (_checked != (value && Checkable)) {
 					// Checked only becomes true while Checkable is true. Setting it true on a
-					// button that cannot be checked stores false.
+					// button that cannot be checked stores false and raises nothing.
 					_checked = value && Checkable;
 					Invalidate();
 					CheckedChanged(this, EventArgs.Empty);
@@ -381,8 +381,8 @@ namespace Zenvitor.OnlineRecorder.Controls {
 			else {
 				if (tipForm != null) {
 					tipForm.Hide();
-					toolTip.SetToolTip(this, TooltipText);
 				}
+				toolTip.SetToolTip(this, TooltipText);
 			}
 		}
 
@@ -400,6 +400,9 @@ namespace Zenvitor.OnlineRecorder.Controls {
 		protected override void Dispose(bool disposing) {
 			if (disposing && (components != null)) {
 				components.Dispose();
+			}
+			if (disposing && (tipForm != null)) {
+				tipForm.Dispose();
 			}
 			base.Dispose(disposing);
 		}

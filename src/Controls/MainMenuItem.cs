@@ -100,8 +100,11 @@ namespace Zenvitor.OnlineRecorder.Controls {
 
 		protected override void OnSizeChanged(EventArgs e) {
 			base.OnSizeChanged(e);
-			// The border path is rebuilt on every resize to match the new size. Its corner radius
-			// of 4 is not DPI-scaled.
+			// The border path is rebuilt on every resize to match the new size, and the old one is
+			// disposed. Its corner radius of 4 is not DPI-scaled.
+			if (checkedBorder != null) {
+				checkedBorder.Dispose();
+			}
 			checkedBorder = RoundedRectangle.Create2(0, 0, Width - 1, Height - 1, 4);
 		}
 
@@ -180,6 +183,10 @@ namespace Zenvitor.OnlineRecorder.Controls {
 			if(disposing && (components != null))
 			{
 				components.Dispose();
+			}
+			if(disposing && (checkedBorder != null))
+			{
+				checkedBorder.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -141,6 +141,13 @@ namespace Zenvitor.OnlineRecorder.Controls {
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing) {
+				backBrush.Dispose();
+				borderPen.Dispose();
+				if (outLine != null) {
+					outLine.Dispose();
+				}
+			}
 			base.Dispose(disposing);
 		}
 

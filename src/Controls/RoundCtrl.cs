@@ -41,6 +41,7 @@ namespace Zenvitor.OnlineRecorder.Controls {
 					// Only RoundBorder changes the shape, so only it rebuilds the outline.
 					// HasBorder just repaints.
 					UpdateRegion();
+					Invalidate();
 				}
 			}
 		}

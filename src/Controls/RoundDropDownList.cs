@@ -124,6 +124,7 @@ namespace Zenvitor.OnlineRecorder.Controls {
 					maxWidth = newWidth;
 				}
 			}
+			g.Dispose();
 			comboBox.DropDownWidth = maxWidth;
 		}
 
