@@ -142,6 +142,9 @@ namespace Zenvitor.OnlineRecorder.Controls {
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}
+			if (disposing && (outLine != null)) {
+				outLine.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 
