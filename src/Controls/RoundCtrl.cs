@@ -41,6 +41,7 @@ namespace Zenvitor.OnlineRecorder.Controls {
 					// Only RoundBorder changes the shape, so only it rebuilds the outline.
 					// HasBorder just repaints.
 					UpdateRegion();
+					Invalidate();
 				}
 			}
 		}
@@ -140,6 +141,9 @@ namespace Zenvitor.OnlineRecorder.Controls {
 		protected override void Dispose(bool disposing) {
 			if (disposing && (components != null)) {
 				components.Dispose();
+			}
+			if (disposing && (outLine != null)) {
+				outLine.Dispose();
 			}
 			base.Dispose(disposing);
 		}
