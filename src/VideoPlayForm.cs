@@ -674,6 +674,11 @@ namespace Zenvitor.OnlineRecorder {
         }
 
         private void PauseVideo() {
+            // Does nothing while no player exists, like PlayVideo.
+            if (this.videoPlayer == null) {
+                return;
+            }
+
             this.videoPlayer.Pause();
             this.VideoPaused = true;
         }

@@ -277,6 +277,22 @@ namespace Zenvitor.OnlineRecorder.Tests
             }
         }
 
+        [Fact]
+        public void ThePlayButtonDoesNothingWhileNoVideoIsLoaded()
+        {
+            var form = new VideoPlayForm { Independent = true };
+            try
+            {
+                form.Show();
+                Click(form, "btnPlay_Click");
+                Assert.Null(Field<VideoPlayer>(form, "videoPlayer"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         private static string Save(string file, string dir, bool useSelection, string titlePattern)
         {
             var form = new FileSaveNewForm(file, useSelection);
