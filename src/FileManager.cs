@@ -94,10 +94,11 @@ namespace Zenvitor.OnlineRecorder
         {
             // FO_DELETE combined with FOF_ALLOWUNDO sends the file to the Recycle Bin instead of
             // erasing it. FOF_NOCONFIRMATION suppresses the shell prompt. The shell's result code
-            // is returned, and zero means success.
+            // is returned, and zero means success. The shell reads names up to an empty one, so
+            // the list ends in "\0\0": one here, the other added when the string is passed.
             SHFILEOPSTRUCT fileop = new SHFILEOPSTRUCT();
             fileop.wFunc = FILEOP_FUNK.FO_DELETE;
-            fileop.pFrom = filePath;
+            fileop.pFrom = filePath + "\0";
             fileop.pTo = null;
             fileop.fFlags = FILEOP_FLAGS.FOF_ALLOWUNDO | FILEOP_FLAGS.FOF_NOCONFIRMATION;
 

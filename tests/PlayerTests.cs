@@ -293,6 +293,21 @@ namespace Zenvitor.OnlineRecorder.Tests
             }
         }
 
+        [Fact]
+        public void AFileSentToTheRecycleBinIsGone()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                Assert.Equal(0, FileManager.RemoveFileToRecylebin(file));
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
         private static string Save(string file, string dir, bool useSelection, string titlePattern)
         {
             var form = new FileSaveNewForm(file, useSelection);

@@ -32,14 +32,22 @@ namespace Zenvitor.WinAPI
         private static ILog log = LogManager.GetLogger(typeof(Shell32));
 
         /// <summary>
-        /// pFrom holds one or more names, each ended by '\0'. Returns 0 on success, otherwise
-        /// an error code (1 for an operation other than FO_DELETE, 2 when a file could not be deleted).
+        /// pFrom holds one or more names, each ended by '\0'; the list is ended by an empty name
+        /// (the '\0' added when the string is passed). A list whose last name has no '\0' of its
+        /// own is not ended, the shell would read past it: it is refused. Returns 0 on success,
+        /// otherwise an error code (1 for an operation other than FO_DELETE, 2 when a file could
+        /// not be deleted or the list is not ended).
         /// </summary>
         public static int SHFileOperation(ref SHFILEOPSTRUCT op)
         {
             if (op.wFunc != FILEOP_FUNK.FO_DELETE)
             {
                 return 1;
+            }
+            if (op.pFrom == null || !op.pFrom.EndsWith("\0", StringComparison.Ordinal))
+            {
+                log.ErrorFormat("File list not ended by an empty name, {0}.", op.pFrom);
+                return 2;
             }
             int result = 0;
             foreach (string name in (op.pFrom ?? "").Split(new[] { '\0' }, StringSplitOptions.RemoveEmptyEntries))
