@@ -43,8 +43,9 @@ namespace Zenvitor.OnlineRecorder
         protected abstract void PublishImp();
 
         /// <summary>
-        /// Failures in PublishImp are logged by message and swallowed. Publish never raises
-        /// PublishFinished itself, so implementations call OnPublishFinished.
+        /// A failure in PublishImp is logged and shown to the user as an error; PublishFinished
+        /// is not raised for it. Publish never raises PublishFinished itself, so implementations
+        /// call OnPublishFinished.
         /// </summary>
         public void Publish(Form callerForm)
         {
@@ -57,6 +58,7 @@ namespace Zenvitor.OnlineRecorder
             catch (Exception error)
             {
                 log.ErrorFormat("Error in publishing video, {0}.", error.Message);
+                MessageBoxForm.Show(CallerForm, error.Message, Lang.Get("CommError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -294,6 +294,26 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void AFailedPublishIsShownAsAnErrorAndNotAsFinished()
+        {
+            string told = null;
+            bool finished = false;
+            MessageBoxForm.TestAnswer = text => { told = text; return DialogResult.OK; };
+            try
+            {
+                var publisher = new FailingPublisher();
+                publisher.PublishFinished += (p, state) => finished = true;
+                publisher.Publish(null);
+                Assert.Equal("disk full", told);
+                Assert.False(finished);
+            }
+            finally
+            {
+                MessageBoxForm.TestAnswer = null;
+            }
+        }
+
+        [Fact]
         public void AFileSentToTheRecycleBinIsGone()
         {
             var file = Path.GetTempFileName();
@@ -305,6 +325,14 @@ namespace Zenvitor.OnlineRecorder.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        private class FailingPublisher : VideoPublisher
+        {
+            protected override void PublishImp()
+            {
+                throw new IOException("disk full");
             }
         }
 
