@@ -14,6 +14,7 @@ namespace Zenvitor.OnlineRecorder
             form.StartPosition = owner != null && owner.Visible && owner.WindowState != FormWindowState.Minimized ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen;
             form.Owner = owner;
             form.ShowDialog();
+            form.Dispose();
         }
         private string playUrl = "";
 
@@ -32,6 +33,13 @@ namespace Zenvitor.OnlineRecorder
             LanguageHelper.LanguageChanged += OnLanguageChanged;
             // Sets the texts once for the current language.
             this.OnLanguageChanged();
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+
+            LanguageHelper.LanguageChanged -= OnLanguageChanged;
         }
 
         private void btnUpgrade_Click(object sender, EventArgs e)

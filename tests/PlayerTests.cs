@@ -314,6 +314,47 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void TheClosedSpaceFullDialogNoLongerTakesLanguageChanges()
+        {
+            AppConfig.AppLanguage = "English";
+            Form shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is FileUplaodUpgradeForm)
+                    {
+                        shown = f;
+                        f.Close();
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            var menu = new ToolStripMenuItem();
+            var appInfo = CommInfo.AppInfo;
+            try
+            {
+                FileUplaodUpgradeForm.ShowUploadVideo(null, "");
+                Assert.Equal("Upload", shown.Text);
+
+                // The common library's texts follow its app info, which the program renews first.
+                CommInfo.AppInfo = new CommAppInfo { Language = "Deutsch" };
+                LanguageHelper.LoadUILangItems(menu);
+                menu.DropDownItems[0].PerformClick();
+                Assert.Equal("Deutsch", AppConfig.AppLanguage);
+                Assert.Equal("Upload", shown.Text);
+            }
+            finally
+            {
+                timer.Dispose();
+                CommInfo.AppInfo = appInfo;
+                AppConfig.AppLanguage = "English";
+            }
+        }
+
+        [Fact]
         public void AFileSentToTheRecycleBinIsGone()
         {
             var file = Path.GetTempFileName();
