@@ -41,16 +41,18 @@ namespace Zenvitor.OnlineRecorder
         }
 
         /// <summary>
-        /// Only arms the timer; the form appears when the OnShowTime subscriber shows it, one
-        /// interval later.
+        /// Only arms the timer; the form appears when the OnShowTime subscriber shows it,
+        /// ShowDelay seconds later.
         /// </summary>
         public void StartShow()
         {
+            showTimer.Interval = ShowDelay * 1000;
             showTimer.Start();
         }
 
         public void StartHide()
         {
+            hideTimer.Interval = HideDelay * 1000;
             hideTimer.Start();
         }
 

@@ -294,6 +294,30 @@ namespace Zenvitor.OnlineRecorder.Tests
         }
 
         [Fact]
+        public void ToolTipsShowAndHideAfterTheirDelays()
+        {
+            var tip = new AutoShowToolTipForm { ShowDelay = 2, HideDelay = 2 };
+            int shown = 0;
+            tip.OnShowTime += () => { shown++; tip.ShowAt(BaseForms.NoActiveShadowedForm.LocationReference.TopLeft, new System.Drawing.Point(100, 100), null); };
+            try
+            {
+                tip.StartShow();
+                WaitFor(() => false, 1000);
+                Assert.Equal(0, shown);
+                Assert.True(WaitFor(() => shown == 1, 3000));
+
+                tip.StartHide();
+                WaitFor(() => false, 1000);
+                Assert.True(tip.Visible);
+                Assert.True(WaitFor(() => !tip.Visible, 3000));
+            }
+            finally
+            {
+                tip.Close();
+            }
+        }
+
+        [Fact]
         public void AFailedPublishIsShownAsAnErrorAndNotAsFinished()
         {
             string told = null;
