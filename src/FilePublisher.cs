@@ -73,14 +73,15 @@ namespace Zenvitor.OnlineRecorder
             }
 
             // Example: dir "D:\out", title "clip", format "MP4" gives "D:\out\clip.mp4".
-            var newFileName = FileTitle + "." + FileFormat.ToLower();
+            var newFileName = FileTitle + "." + FileFormat.ToLowerInvariant();
             NewFilePath = Path.Combine(FileDir, newFileName);
             // Set before the same-path shortcut so that case also reports the target path.
             PublishFinishedState = NewFilePath;
 
             // Must come before the exists check: the source file always exists, so that check
-            // would otherwise reject saving onto itself. Nothing is written here.
-            if (NewFilePath == OrignalFilePath)
+            // would otherwise reject saving onto itself. Nothing is written here. File names are
+            // compared as the file system does, without regard to case.
+            if (string.Equals(NewFilePath, OrignalFilePath, StringComparison.OrdinalIgnoreCase))
             {
                 OnPublishFinished();
                 return;
