@@ -52,8 +52,8 @@ namespace Zenvitor.OnlineRecorder
             try
             {
                 // The path goes to Process.Start, so the shell opens the file with the default
-                // handler for its type.
-                OpenUrl(filePath);
+                // handler for its type; a failure is logged below.
+                Process.Start(filePath);
             }
             catch (Exception ex)
             {
