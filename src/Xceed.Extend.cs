@@ -20,8 +20,7 @@ namespace Zenvitor.OnlineRecorder
     /// <param name="callback">回调函数</param>
     public static void SafeInvokeCallback(this Form form, FormCallback callback)
     {
-      // Every exception from Invoke or the callback is swallowed, so the caller never learns of a
-      // failure.
+      // Every exception from Invoke or the callback is logged and not passed on to the caller.
       try
       {
         if (form.InvokeRequired)
@@ -33,8 +32,9 @@ namespace Zenvitor.OnlineRecorder
           callback();
         }
       }
-      catch
+      catch (System.Exception ex)
       {
+        log.ErrorFormat("Error in calling back on the form, {0}.", ex.Message);
       }
     }
     public static void SafeBeginInvokeCallback(this Form form, FormCallback callback)
@@ -52,8 +52,9 @@ namespace Zenvitor.OnlineRecorder
           callback();
         }
       }
-      catch
+      catch (System.Exception ex)
       {
+        log.ErrorFormat("Error in calling back on the form, {0}.", ex.Message);
       }
     }
   }
