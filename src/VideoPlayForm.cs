@@ -715,6 +715,7 @@ namespace Zenvitor.OnlineRecorder {
                         this.UpdatePlayButton();
 
                         if (!string.IsNullOrEmpty(firstImage)) {
+                            picPlayer.Image?.Dispose();
                             picPlayer.Image = ImageHelper.ImageFromFile(firstImage);
                         }
 
@@ -894,6 +895,7 @@ namespace Zenvitor.OnlineRecorder {
                 var form = new SignUpTipForm();
                 form.ShowDialog(this);
                 var act = form.SelectedAct;
+                form.Dispose();
                 if (act == SignUpTipForm.Act.None) {
                     return false;
                 } else if (act == SignUpTipForm.Act.SignUp) {

@@ -152,6 +152,8 @@ namespace Zenvitor.OnlineRecorder
             {
                 rtxtFolder.Text = folderBrowserDlg.SelectedPath;
             }
+
+            folderBrowserDlg.Dispose();
         }
         /// <summary>
         /// The publisher's fields are filled before Save is raised, so handlers read the current
