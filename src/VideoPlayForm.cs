@@ -1150,8 +1150,8 @@ namespace Zenvitor.OnlineRecorder {
                     this.pnlPlayer.Width = (int) (this.pnlPlayer.Height * videoAspectRatio);
                 }
 
-                this.picPlayer.Location = new Point((this.Size.Width - this.pnlPlayer.Width) / 2,
-                                                    this.Padding.Top + (minPlayerSize.Height - this.picPlayer.Height) /
+                this.pnlPlayer.Location = new Point((this.Size.Width - this.pnlPlayer.Width) / 2,
+                                                    this.Padding.Top + (minPlayerSize.Height - this.pnlPlayer.Height) /
                                                     2);
                 this.picPlayer.Bounds = new Rectangle(0, 0, pnlPlayer.Width, pnlPlayer.Height);
                 this.calculatingSize = false;
