@@ -674,6 +674,11 @@ namespace Zenvitor.OnlineRecorder {
         }
 
         private void PauseVideo() {
+            // Does nothing while no player exists, like PlayVideo.
+            if (this.videoPlayer == null) {
+                return;
+            }
+
             this.videoPlayer.Pause();
             this.VideoPaused = true;
         }
@@ -710,6 +715,7 @@ namespace Zenvitor.OnlineRecorder {
                         this.UpdatePlayButton();
 
                         if (!string.IsNullOrEmpty(firstImage)) {
+                            picPlayer.Image?.Dispose();
                             picPlayer.Image = ImageHelper.ImageFromFile(firstImage);
                         }
 
@@ -889,6 +895,7 @@ namespace Zenvitor.OnlineRecorder {
                 var form = new SignUpTipForm();
                 form.ShowDialog(this);
                 var act = form.SelectedAct;
+                form.Dispose();
                 if (act == SignUpTipForm.Act.None) {
                     return false;
                 } else if (act == SignUpTipForm.Act.SignUp) {
@@ -1143,8 +1150,8 @@ namespace Zenvitor.OnlineRecorder {
                     this.pnlPlayer.Width = (int) (this.pnlPlayer.Height * videoAspectRatio);
                 }
 
-                this.picPlayer.Location = new Point((this.Size.Width - this.pnlPlayer.Width) / 2,
-                                                    this.Padding.Top + (minPlayerSize.Height - this.picPlayer.Height) /
+                this.pnlPlayer.Location = new Point((this.Size.Width - this.pnlPlayer.Width) / 2,
+                                                    this.Padding.Top + (minPlayerSize.Height - this.pnlPlayer.Height) /
                                                     2);
                 this.picPlayer.Bounds = new Rectangle(0, 0, pnlPlayer.Width, pnlPlayer.Height);
                 this.calculatingSize = false;

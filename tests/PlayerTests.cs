@@ -277,6 +277,130 @@ namespace Zenvitor.OnlineRecorder.Tests
             }
         }
 
+        [Fact]
+        public void ThePlayButtonDoesNothingWhileNoVideoIsLoaded()
+        {
+            var form = new VideoPlayForm { Independent = true };
+            try
+            {
+                form.Show();
+                Click(form, "btnPlay_Click");
+                Assert.Null(Field<VideoPlayer>(form, "videoPlayer"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ToolTipsShowAndHideAfterTheirDelays()
+        {
+            var tip = new AutoShowToolTipForm { ShowDelay = 2, HideDelay = 2 };
+            int shown = 0;
+            tip.OnShowTime += () => { shown++; tip.ShowAt(BaseForms.NoActiveShadowedForm.LocationReference.TopLeft, new System.Drawing.Point(100, 100), null); };
+            try
+            {
+                tip.StartShow();
+                WaitFor(() => false, 1000);
+                Assert.Equal(0, shown);
+                Assert.True(WaitFor(() => shown == 1, 3000));
+
+                tip.StartHide();
+                WaitFor(() => false, 1000);
+                Assert.True(tip.Visible);
+                Assert.True(WaitFor(() => !tip.Visible, 3000));
+            }
+            finally
+            {
+                tip.Close();
+            }
+        }
+
+        [Fact]
+        public void AFailedPublishIsShownAsAnErrorAndNotAsFinished()
+        {
+            string told = null;
+            bool finished = false;
+            MessageBoxForm.TestAnswer = text => { told = text; return DialogResult.OK; };
+            try
+            {
+                var publisher = new FailingPublisher();
+                publisher.PublishFinished += (p, state) => finished = true;
+                publisher.Publish(null);
+                Assert.Equal("disk full", told);
+                Assert.False(finished);
+            }
+            finally
+            {
+                MessageBoxForm.TestAnswer = null;
+            }
+        }
+
+        [Fact]
+        public void TheClosedSpaceFullDialogNoLongerTakesLanguageChanges()
+        {
+            AppConfig.AppLanguage = "English";
+            Form shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is FileUplaodUpgradeForm)
+                    {
+                        shown = f;
+                        f.Close();
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            var menu = new ToolStripMenuItem();
+            var appInfo = CommInfo.AppInfo;
+            try
+            {
+                FileUplaodUpgradeForm.ShowUploadVideo(null, "");
+                Assert.Equal("Upload", shown.Text);
+
+                // The common library's texts follow its app info, which the program renews first.
+                CommInfo.AppInfo = new CommAppInfo { Language = "Deutsch" };
+                LanguageHelper.LoadUILangItems(menu);
+                menu.DropDownItems[0].PerformClick();
+                Assert.Equal("Deutsch", AppConfig.AppLanguage);
+                Assert.Equal("Upload", shown.Text);
+            }
+            finally
+            {
+                timer.Dispose();
+                CommInfo.AppInfo = appInfo;
+                AppConfig.AppLanguage = "English";
+            }
+        }
+
+        [Fact]
+        public void AFileSentToTheRecycleBinIsGone()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                Assert.Equal(0, FileManager.RemoveFileToRecylebin(file));
+                Assert.False(File.Exists(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        private class FailingPublisher : VideoPublisher
+        {
+            protected override void PublishImp()
+            {
+                throw new IOException("disk full");
+            }
+        }
+
         private static string Save(string file, string dir, bool useSelection, string titlePattern)
         {
             var form = new FileSaveNewForm(file, useSelection);
