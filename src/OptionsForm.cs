@@ -160,29 +160,29 @@ namespace Zenvitor.OnlineRecorder
             {
                 // At 96 DPI on a 756-wide form, the base line runs from x=36 to 756-72=684 at
                 // y=60.
-                int num = DpiHelper.GetScaledValue(36, ScaleXY.X);
-                int num2 = DpiHelper.GetScaledValue(60, ScaleXY.Y);
-                graphics.DrawLine(pen, num, num2, base.Width - num * 2, num2);
-                using (Pen pen2 = new Pen(ResMgr.Table.SeperatorHighlightColor))
+                int lineLeft = DpiHelper.GetScaledValue(36, ScaleXY.X);
+                int lineY = DpiHelper.GetScaledValue(60, ScaleXY.Y);
+                graphics.DrawLine(pen, lineLeft, lineY, base.Width - lineLeft * 2, lineY);
+                using (Pen highlightPen = new Pen(ResMgr.Table.SeperatorHighlightColor))
                 {
                     if (this.ilblRecSet.Checked)
                     {
-                        graphics.DrawLine(pen2, this.ilblRecSet.Left, num2, this.ilblRecSet.Right, num2);
+                        graphics.DrawLine(highlightPen, this.ilblRecSet.Left, lineY, this.ilblRecSet.Right, lineY);
                     }
                     else if (this.ilblGenSet.Checked)
                     {
                         // The general tab's highlight starts at the base line's left edge, not at
                         // the label's own Left.
-                        graphics.DrawLine(pen2, num, num2, this.ilblGenSet.Right, num2);
+                        graphics.DrawLine(highlightPen, lineLeft, lineY, this.ilblGenSet.Right, lineY);
                     }
                 }
             }
-            using (Pen pen3 = new Pen(Color.FromArgb(204, 204, 204)))
+            using (Pen dividerPen = new Pen(Color.FromArgb(204, 204, 204)))
             {
                 // UpdateLayout puts the record tab at ilblGenSet.Right + 3, so this divider falls
                 // inside that 3-pixel gap.
-                int num3 = this.ilblGenSet.Right + 2;
-                graphics.DrawLine(pen3, num3, DpiHelper.GetScaledValue(24, ScaleXY.Y), num3, DpiHelper.GetScaledValue(56, ScaleXY.Y));
+                int dividerX = this.ilblGenSet.Right + 2;
+                graphics.DrawLine(dividerPen, dividerX, DpiHelper.GetScaledValue(24, ScaleXY.Y), dividerX, DpiHelper.GetScaledValue(56, ScaleXY.Y));
             }
         }
 
