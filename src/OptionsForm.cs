@@ -257,12 +257,12 @@ namespace Zenvitor.OnlineRecorder
 
         private void LoadVisualStyles()
         {
-            this.ilblRecSet.Font = (this.ilblGenSet.Font = Fonts.Font14Bold);
-            this.btnResetDlgWarn.Font = (this.btnOK.Font = (this.btnCancel.Font = Fonts.Font13));
-            this.ilblRecSet.ForeColor = (this.ilblGenSet.ForeColor = ResMgr.Table.TablePageTilteColor);
+            this.ilblRecSet.Font = this.ilblGenSet.Font = Fonts.Font14Bold;
+            this.btnResetDlgWarn.Font = this.btnOK.Font = this.btnCancel.Font = Fonts.Font13;
+            this.ilblRecSet.ForeColor = this.ilblGenSet.ForeColor = ResMgr.Table.TablePageTilteColor;
             this.ilblRecSet.SetImages(ResMgr.Table.OptionsRecordSetNormal, ResMgr.Table.OptionsRecordSetHover, null);
             this.ilblGenSet.SetImages(ResMgr.Table.OptionsGeneralSetNormal, ResMgr.Table.OptionsGeneralSetHover, null);
-            this.recSetCtrl.BackColor = (this.genSetCtrl.BackColor = this.BackColor);
+            this.recSetCtrl.BackColor = this.genSetCtrl.BackColor = this.BackColor;
         }
 
         private void UpdateLayout()
@@ -273,7 +273,7 @@ namespace Zenvitor.OnlineRecorder
             // The general tab must be measured first, because the record tab is placed to its
             // right.
             this.ilblRecSet.Left = this.ilblGenSet.Right + 3;
-            this.ilblGenSet.ImageSize = (this.ilblRecSet.ImageSize = DpiHelper.GetScaledSize(26, 26));
+            this.ilblGenSet.ImageSize = this.ilblRecSet.ImageSize = DpiHelper.GetScaledSize(26, 26);
             this.btnResetDlgWarn.MinWidth = DpiHelper.GetScaledValue(200, ScaleXY.X);
             this.btnResetDlgWarn.UpdateWidth();
             this.ResumeLayout();
