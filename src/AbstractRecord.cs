@@ -164,7 +164,7 @@ namespace Zenvitor.OnlineRecorder
             // before this runs.
             RecOptions.VideoCodec = GetVideoCodec();
             RecOptions.Priority = GetVideoPriority();
-            RecOptions.VideoFramerate = (float) (AppConfig.RecVideoFrameRate);
+            RecOptions.VideoFramerate = AppConfig.RecVideoFrameRate;
 
             RecOptions.FullScreenDevice = ScreenDevice;
 

@@ -428,7 +428,7 @@ namespace Zenvitor.OnlineRecorder
         {
             // Events from any other sender, or after the surface form has closed, are ignored so a
             // stale surface cannot drive this toolbar.
-            if (editBkgForm == null || sender != (object)editBkgForm)
+            if (editBkgForm == null || sender != editBkgForm)
             {
                 return;
             }
