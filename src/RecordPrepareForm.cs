@@ -936,7 +936,7 @@ namespace Zenvitor.OnlineRecorder
             Rectangle fullscreenBounds = Screen.FromHandle(Handle).Bounds;
             comboBox.Items.Add($"{Lang.Get("CommRegionFullScreen")}({fullscreenBounds.Width}x{fullscreenBounds.Height})");
 
-            string preset480x270Title = null;
+            string preset854x480Title = null;
             foreach (var presetRegion in RecordEnv.PresetRegions)
             {
                 var size = RecordEnv.GetPresetRegionSize(presetRegion);
@@ -947,14 +947,14 @@ namespace Zenvitor.OnlineRecorder
                     // lookup of the current item by text still finds its size.
                     if (size.Width == 854 && size.Height == 480)
                     {
-                        preset480x270Title = "YouTube 854x480 (16:9)";
+                        preset854x480Title = "YouTube 854x480 (16:9)";
                         // presetSizes is never cleared and RefreshPresetSizes runs on every
                         // language change, so keys are checked before adding to avoid
                         // duplicate-key exceptions. Titles from an earlier language stay in the
                         // dictionary.
-                        if (!presetSizes.ContainsKey(preset480x270Title))
+                        if (!presetSizes.ContainsKey(preset854x480Title))
                         {
-                            presetSizes.Add(preset480x270Title, size);
+                            presetSizes.Add(preset854x480Title, size);
                         }
                         continue;
                     }
@@ -967,11 +967,11 @@ namespace Zenvitor.OnlineRecorder
                 }
             }
 
-            if (!string.IsNullOrEmpty(preset480x270Title))
+            if (!string.IsNullOrEmpty(preset854x480Title))
             {
                 // The 854x480 preset is held back in the loop and inserted at index 2, so it is
                 // always the first preset shown, directly after "custom" and "full screen".
-                comboBox.Items.Insert(2, preset480x270Title);
+                comboBox.Items.Insert(2, preset854x480Title);
             }
 
             if (comboBox.Items.Count > 0)
