@@ -212,8 +212,7 @@ namespace Zenvitor.OnlineRecorder
         {
             try
             {
-                string loginname = Environment.UserName;
-                return loginname;
+                return Environment.UserName;
             }
             catch
             {

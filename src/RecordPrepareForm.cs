@@ -1117,9 +1117,8 @@ namespace Zenvitor.OnlineRecorder
                 {
                     // The items are looked up by their own text, so skipped or moved presets
                     // do not shift the index.
-                    int index = i;
-                    if (index >= 0 && index < pSizes.Items.Count)
-                        pSizes.SelectedIndex = index;
+                    if (i >= 0 && i < pSizes.Items.Count)
+                        pSizes.SelectedIndex = i;
                     return;
                 }
             }
