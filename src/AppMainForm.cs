@@ -588,10 +588,10 @@ namespace Zenvitor.OnlineRecorder
             // to the UI thread. Each call creates a new timer and assigns it to the field.
             this.notifyIconTimer = new System.Timers.Timer();
             this.notifyIconTimer.Interval = 400;
-            this.notifyIconTimer.Elapsed += new ElapsedEventHandler((Sender, ex) => this.SafeBeginInvokeCallback(() =>
+            this.notifyIconTimer.Elapsed += new ElapsedEventHandler((sender, e) => this.SafeBeginInvokeCallback(() =>
             {
                 // A tick queued before its timer was stopped is dropped.
-                if (Sender != this.notifyIconTimer)
+                if (sender != this.notifyIconTimer)
                 {
                     return;
                 }

@@ -371,11 +371,11 @@ namespace Zenvitor.OnlineRecorder
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            bool hitted = false;
+            bool handled = false;
             switch (m.Msg)
             {
                 case WIN32_WM_NCHITTEST:
-                    hitted = WmNcHitTest(ref m);
+                    handled = WmNcHitTest(ref m);
                     break;
                 case WIN32_WM_SYSCOMMAND:
                     // Double-clicking the caption sends SC_MAXIMIZE2 rather than SC_MAXIMIZE. It
@@ -384,11 +384,11 @@ namespace Zenvitor.OnlineRecorder
                     if (m.WParam == new IntPtr(WIN32_SC_MAXIMIZE2) && !MaximizeBox)
                     {
                         m.WParam = IntPtr.Zero;
-                        hitted = true;
+                        handled = true;
                     }
                     break;
             }
-            if (!hitted)
+            if (!handled)
             {
                 base.WndProc(ref m);
             }

@@ -382,10 +382,10 @@ namespace Zenvitor.OnlineRecorder
             e.Graphics.Clear(Color.White);
             if (waveData != null && waveData.Length > 0)
             {
-                var num = 5;
+                var barCount = 5;
                 // Only the first five samples are drawn, even though the timer asks for eight. A
                 // shorter array draws fewer bars.
-                for (var i = 0; i < num && i < waveData.Length; i++)
+                for (var i = 0; i < barCount && i < waveData.Length; i++)
                 {
                     var width = 2;
                     // Sample value over 32767 gives the bar's share of the meter height. With a 24

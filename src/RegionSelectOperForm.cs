@@ -110,7 +110,7 @@ namespace Zenvitor.OnlineRecorder
                 // Runs on every region change, including those made by dragging here, so the
                 // grippers follow the region and the "W X H" text stays current.
                 this.OwnerForm.SelectedRegionChanged += 
-                    delegate(object param0, EventArgs param1)
+                    delegate(object sender, EventArgs args)
                     {
                         this.UpdateGrippersLocation();
 
