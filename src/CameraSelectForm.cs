@@ -12,7 +12,7 @@ namespace Zenvitor.OnlineRecorder
     /// </summary>
     public class CameraSelectForm : NoActivePopupFrameForm
     {
-        public event EventHandler SelectedWebCamChanged = (object b, EventArgs e) => { };
+        public event EventHandler SelectedWebCamChanged = (object sender, EventArgs e) => { };
 
         public WebCamDevice SelectedWebCam
         {

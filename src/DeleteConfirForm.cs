@@ -31,7 +31,7 @@ namespace Zenvitor.OnlineRecorder
         /// <summary>
         /// Starts as an empty handler so it can be raised without a null check.
         /// </summary>
-        public EventHandler DelResultSet = (object b, EventArgs e) => { };
+        public EventHandler DelResultSet = (object sender, EventArgs e) => { };
 
         public DeleteConfirForm()
         {

@@ -425,7 +425,7 @@ namespace Zenvitor.OnlineRecorder
             this.toolBar.SelectedWebcamChanged += this.OnToolbarSelectedCamChanged;
             // The toolbar is re-placed when its size changes so its centring and screen clamping
             // stay correct.
-            this.toolBar.SizeChanged += (b, e) => 
+            this.toolBar.SizeChanged += (s, e) => 
             {
                 ReLocateToolbar(toolBar.Visible);
             };

@@ -94,8 +94,8 @@ namespace Zenvitor.OnlineRecorder
             }
         }
 
-        public event EventHandler EditingStateChanged = (b, e) => { };
-        public event SelectedWebcamChangedEventHandler SelectedWebcamChanged = (b, e) => { };
+        public event EventHandler EditingStateChanged = (s, e) => { };
+        public event SelectedWebcamChangedEventHandler SelectedWebcamChanged = (s, e) => { };
 
         private log4net.ILog log = log4net.LogManager.GetLogger(typeof(RecordControlForm));
         private bool editing = false;
@@ -233,11 +233,11 @@ namespace Zenvitor.OnlineRecorder
                 camSelFrm = new CameraSelectForm();
                 camSelFrm.TopTail = true;
                 camSelFrm.BottomTail = false;
-                camSelFrm.SelectedWebCamChanged += (b, h) =>
+                camSelFrm.SelectedWebCamChanged += (o, args) =>
                 {
                     SelectedWebcam = camSelFrm.SelectedWebCam;
                 };
-                camSelFrm.FormClosed += (b, i) =>
+                camSelFrm.FormClosed += (o, args) =>
                 {
                     camSelFrm = null;
                     btnWebcam.Checked = false;
@@ -287,7 +287,7 @@ namespace Zenvitor.OnlineRecorder
             if (editCtrlFrm == null)
             {
                 editCtrlFrm = new RecEditControlForm(editBkgForm);
-                editCtrlFrm.FormClosed += (b, h) =>
+                editCtrlFrm.FormClosed += (o, args) =>
                 {
                     editCtrlFrm = null;
                     btnEdit.Checked = false;
