@@ -549,7 +549,7 @@ namespace Zenvitor.OnlineRecorder
                 this.log.InfoFormat("Action after complete: {0}.", AppConfig.RecCompleteAction);
                 // Actions 1, 2 and 4 end with DoClose. Actions 0 and 3 keep the tray app running.
                 // Any other value does nothing further.
-                switch ((AppConfig.RecCompleteAction))
+                switch (AppConfig.RecCompleteAction)
                 {
                     case 0:
                         // start over
@@ -772,7 +772,7 @@ namespace Zenvitor.OnlineRecorder
             // paused still shows "resume".
             this.tsmiPauseRec.Text = (Rec.Status == enumRecStatus.Paused ? Lang.Get("RecordResume") : Lang.Get("RecordPause"));
             this.tsmiStopRec.Text = Lang.Get("RecordStop");
-            this.tsmiShowRecToolbar.Text = Lang.Get("RecordShowToolbar"); ;
+            this.tsmiShowRecToolbar.Text = Lang.Get("RecordShowToolbar");
             this.tsmiLang.Text = Lang.Get("CommLanguage");
             this.tsmiSupport.Text = Lang.Get("CommSupport");
             this.tsmiAbout.Text = Lang.Get("CommAbout");
