@@ -215,7 +215,7 @@ namespace Zenvitor.OnlineRecorder
         /// </summary>
         private void UpdateLayout()
         {
-            base.SuspendLayout();
+            this.SuspendLayout();
 
             int labelLeft;
 
@@ -241,7 +241,7 @@ namespace Zenvitor.OnlineRecorder
             lblChoseHotSpotColor.Top = lblHotSpotColor.Top + lblHotSpotColor.Height / 2 - lblChoseHotSpotColor.Height / 2;
             lblHotSpotSizeShow.Top = lblHotSpotSize.Top + lblHotSpotSize.Height / 2 - lblHotSpotSizeShow.Height / 2;
 
-            base.ResumeLayout();
+            this.ResumeLayout();
         }
 
         /// <summary>

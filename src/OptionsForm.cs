@@ -162,7 +162,7 @@ namespace Zenvitor.OnlineRecorder
                 // y=60.
                 int lineLeft = DpiHelper.GetScaledValue(36, ScaleXY.X);
                 int lineY = DpiHelper.GetScaledValue(60, ScaleXY.Y);
-                graphics.DrawLine(pen, lineLeft, lineY, base.Width - lineLeft * 2, lineY);
+                graphics.DrawLine(pen, lineLeft, lineY, this.Width - lineLeft * 2, lineY);
                 using (Pen highlightPen = new Pen(ResMgr.Table.SeperatorHighlightColor))
                 {
                     if (this.ilblRecSet.Checked)
@@ -193,14 +193,14 @@ namespace Zenvitor.OnlineRecorder
             this.ilblGenSet.Checked = false;
             this.ilblRecSet.Checked = true;
             // Repaints so the separator highlight moves to the newly checked tab.
-            base.Invalidate();
+            this.Invalidate();
         }
 
         private void ilblGenSet_Click(object sender, EventArgs e)
         {
             this.ilblRecSet.Checked = false;
             this.ilblGenSet.Checked = true;
-            base.Invalidate();
+            this.Invalidate();
         }
 
         private void ilblRecSet_CheckedChanged(object sender, EventArgs e)
@@ -242,17 +242,17 @@ namespace Zenvitor.OnlineRecorder
                 // of closing.
                 this.ilblRecSet.Checked = false;
                 this.ilblGenSet.Checked = true;
-                base.Invalidate();
+                this.Invalidate();
             }
             else
             {
-                base.DoClose();
+                this.DoClose();
             }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            base.DoClose();
+            this.DoClose();
         }
 
         private void LoadVisualStyles()
