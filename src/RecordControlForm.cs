@@ -436,7 +436,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnRecStart(string sessionID)
         {
-            this.SafeInvokeCallback(new FormCallback(() =>
+            this.SafeInvokeCallback(() =>
             {
                 btnPauseRec.Enabled = btnStopRec.Enabled = true;
                 volumeHCtrl.Enabled = (RecordEnv.UsingAudioInput != enumAudioInput.None);
@@ -454,36 +454,36 @@ namespace Zenvitor.OnlineRecorder
                     // The timer only starts when there is audio. It is stopped in OnRecStopping.
                     waveDataTimer.Start();
                 }
-            }));
+            });
         }
 
         private void OnRecRecording(string sessionID, long millisecond, long dataSize)
         {
-            this.SafeInvokeCallback(new FormCallback(() =>
+            this.SafeInvokeCallback(() =>
             {
                 recCtrl.LastUpdateTime = millisecond;
                 AfterThreeMinutesStopRecording(millisecond);
-            }));
+            });
         }
 
         private void OnRecPaused(string sessionID, long millisecond)
         {
-            this.SafeInvokeCallback(new FormCallback(() =>
+            this.SafeInvokeCallback(() =>
             {
                 Paused = true;
                 btnPauseRec.Enabled = true;
                 // While recording is paused, no drawing mode stays active on the edit background.
                 editBkgForm.EditMode = Edit.EditMode.None;
-            }));
+            });
         }
 
         private void OnRecResumed(string sessionID)
         {
-            this.SafeInvokeCallback(new FormCallback(() =>
+            this.SafeInvokeCallback(() =>
             {
                 Paused = false;
                 btnPauseRec.Enabled = true;
-            }));
+            });
         }
 
         private void OnRecStopping(string sessionID, enumRecStopType stopType, string outputFile, long millisecond)
@@ -491,11 +491,11 @@ namespace Zenvitor.OnlineRecorder
             // Handlers are removed on the calling thread before anything is marshalled. That way
             // no progress or pause event queued after stopping reaches this form again.
             UnBindRecEvents();
-            this.SafeInvokeCallback(new FormCallback(() =>
+            this.SafeInvokeCallback(() =>
             {
                 waveDataTimer.Stop();
                 editCtrlFrm?.DoClose();
-            }));
+            });
         }
 
         private void InitVolume()
