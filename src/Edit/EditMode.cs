@@ -1,6 +1,3 @@
-using System.Drawing;
-using System.Windows.Media;
-
 namespace Zenvitor.OnlineRecorder.Edit
 {
     /// <summary>
