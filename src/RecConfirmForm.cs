@@ -153,7 +153,7 @@ namespace Zenvitor.OnlineRecorder
         /// gets no line and leaves its range invalid.
         /// </summary>
         private string GetHotkeyDetailText(
-            ref HotkeyTextPosLen poslen1, ref HotkeyTextPosLen poslen2, ref HotkeyTextPosLen poslen3)
+            ref HotkeyTextPosLen pauseResumePosLen, ref HotkeyTextPosLen stopPosLen, ref HotkeyTextPosLen toolbarPosLen)
         {
             var sb = new System.Text.StringBuilder();
             if (AppConfig.HotkeyRecPauseResume != "")
@@ -162,29 +162,29 @@ namespace Zenvitor.OnlineRecorder
                 sb.Append(" ");
                 // Pos is taken after the label and space are appended, so it points at the first
                 // character of the key name.
-                poslen1.Pos = sb.Length;
+                pauseResumePosLen.Pos = sb.Length;
                 sb.Append(AppConfig.HotkeyRecPauseResume);
                 sb.Append("\n");
-                poslen1.Len = AppConfig.HotkeyRecPauseResume.Length;
+                pauseResumePosLen.Len = AppConfig.HotkeyRecPauseResume.Length;
             }
             if (AppConfig.HotkeyRecStop != "")
             {
                 sb.Append(Lang.Get("OptionsHotkeyStopRecording"));
                 sb.Append(" ");
-                poslen2.Pos = sb.Length;
+                stopPosLen.Pos = sb.Length;
                 sb.Append(AppConfig.HotkeyRecStop);
                 sb.Append("\n");
-                poslen2.Len = AppConfig.HotkeyRecStop.Length;
+                stopPosLen.Len = AppConfig.HotkeyRecStop.Length;
             }
             if (AppConfig.HotkeyRecToolbarShowHide != "")
             {
                 sb.Append(Lang.Get("OptionsHotkeyShowRecToolbar"));
                 sb.Append(" ");
-                poslen3.Pos = sb.Length;
+                toolbarPosLen.Pos = sb.Length;
                 sb.Append(AppConfig.HotkeyRecToolbarShowHide);
                 // The last entry gets no trailing newline, so the text does not end with an empty
                 // line.
-                poslen3.Len = AppConfig.HotkeyRecToolbarShowHide.Length;
+                toolbarPosLen.Len = AppConfig.HotkeyRecToolbarShowHide.Length;
             }
             return sb.ToString();
         }
@@ -208,25 +208,25 @@ namespace Zenvitor.OnlineRecorder
                 Lang.Get("ON") : Lang.Get("OFF");
             lblHotkeyTitle.Text = Lang.Get("Hotkey") + ":";
 
-            HotkeyTextPosLen poslen1 = new HotkeyTextPosLen();
-            HotkeyTextPosLen poslen2 = new HotkeyTextPosLen();
-            HotkeyTextPosLen poslen3 = new HotkeyTextPosLen();
+            HotkeyTextPosLen pauseResumePosLen = new HotkeyTextPosLen();
+            HotkeyTextPosLen stopPosLen = new HotkeyTextPosLen();
+            HotkeyTextPosLen toolbarPosLen = new HotkeyTextPosLen();
             // The text must be assigned before the ranges are selected, because the positions
             // refer to this exact string.
-            lblHotkeyDetail.Text = GetHotkeyDetailText(ref poslen1, ref poslen2, ref poslen3);
-            if (poslen1.Valid)
+            lblHotkeyDetail.Text = GetHotkeyDetailText(ref pauseResumePosLen, ref stopPosLen, ref toolbarPosLen);
+            if (pauseResumePosLen.Valid)
             {
-                lblHotkeyDetail.Select(poslen1.Pos, poslen1.Len);
+                lblHotkeyDetail.Select(pauseResumePosLen.Pos, pauseResumePosLen.Len);
                 lblHotkeyDetail.SelectionFont = Fonts.Font14Bold;
             }
-            if (poslen2.Valid)
+            if (stopPosLen.Valid)
             {
-                lblHotkeyDetail.Select(poslen2.Pos, poslen2.Len);
+                lblHotkeyDetail.Select(stopPosLen.Pos, stopPosLen.Len);
                 lblHotkeyDetail.SelectionFont = Fonts.Font14Bold;
             }
-            if (poslen3.Valid)
+            if (toolbarPosLen.Valid)
             {
-                lblHotkeyDetail.Select(poslen3.Pos, poslen3.Len);
+                lblHotkeyDetail.Select(toolbarPosLen.Pos, toolbarPosLen.Len);
                 lblHotkeyDetail.SelectionFont = Fonts.Font14Bold;
             }
 
