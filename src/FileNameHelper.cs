@@ -142,21 +142,21 @@ namespace Zenvitor.OnlineRecorder
 
         private static string FillPattern()
         {
-            string str = FileNameHelper.pattern;
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = false;
-            bool flag5 = false;
-            bool flag6 = false;
-            bool flag7 = false;
+            string fileName = FileNameHelper.pattern;
+            bool hasYear = false;
+            bool hasMonth = false;
+            bool hasDay = false;
+            bool hasHour = false;
+            bool hasMinute = false;
+            bool hasSecond = false;
+            bool hasIndex = false;
             // The scan stops one short of the end, so a trailing lone '%' is left as is. Tokens
             // are case-sensitive: %M is month and %m is minute.
-            for (int i = 0; i < str.Length - 1; i++)
+            for (int i = 0; i < fileName.Length - 1; i++)
             {
-                if (str[i] == '%')
+                if (fileName[i] == '%')
                 {
-                    char c = str[i + 1];
+                    char c = fileName[i + 1];
                     if (c != 'Y')
                     {
                         if (c != 'c')
@@ -164,22 +164,22 @@ namespace Zenvitor.OnlineRecorder
                             switch (c)
                             {
                                 case 'M':
-                                    flag2 = true;
+                                    hasMonth = true;
                                     break;
                                 case 'D':
-                                    flag3 = true;
+                                    hasDay = true;
                                     break;
                                 default:
                                     switch (c)
                                     {
                                         case 'h':
-                                            flag4 = true;
+                                            hasHour = true;
                                             break;
                                         case 'm':
-                                            flag5 = true;
+                                            hasMinute = true;
                                             break;
                                         case 's':
-                                            flag6 = true;
+                                            hasSecond = true;
                                             break;
                                     }
                                     break;
@@ -187,48 +187,48 @@ namespace Zenvitor.OnlineRecorder
                         }
                         else
                         {
-                            flag7 = true;
+                            hasIndex = true;
                         }
                     }
                     else
                     {
-                        flag = true;
+                        hasYear = true;
                     }
                 }
             }
             DateTime now = DateTime.Now;
-            if (flag)
+            if (hasYear)
             {
-                str = str.Replace("%Y", now.Year.ToString());
+                fileName = fileName.Replace("%Y", now.Year.ToString());
             }
-            if (flag2)
+            if (hasMonth)
             {
-                str = str.Replace("%M", string.Format("{0:d2}", now.Month));
+                fileName = fileName.Replace("%M", string.Format("{0:d2}", now.Month));
             }
-            if (flag3)
+            if (hasDay)
             {
-                str = str.Replace("%D", string.Format("{0:d2}", now.Day));
+                fileName = fileName.Replace("%D", string.Format("{0:d2}", now.Day));
             }
-            if (flag4)
+            if (hasHour)
             {
-                str = str.Replace("%h", string.Format("{0:d2}", now.Hour));
+                fileName = fileName.Replace("%h", string.Format("{0:d2}", now.Hour));
             }
-            if (flag5)
+            if (hasMinute)
             {
-                str = str.Replace("%m", string.Format("{0:d2}", now.Minute));
+                fileName = fileName.Replace("%m", string.Format("{0:d2}", now.Minute));
             }
-            if (flag6)
+            if (hasSecond)
             {
-                str = str.Replace("%s", string.Format("{0:d2}", now.Second));
+                fileName = fileName.Replace("%s", string.Format("{0:d2}", now.Second));
             }
-            if (flag7)
+            if (hasIndex)
             {
                 // Every %c in the pattern gets the same number. An index is used up only when the
                 // pattern contains %c. "rec_%Y_%c" gives "rec_", the four-digit year, "_" and the
                 // next index.
-                str = str.Replace("%c", FileNameHelper.GetIndexNum().ToString());
+                fileName = fileName.Replace("%c", FileNameHelper.GetIndexNum().ToString());
             }
-            return str;
+            return fileName;
         }
     }
 }
