@@ -49,31 +49,25 @@ namespace Zenvitor.OnlineRecorder
         /// </summary>
         public static string GenerateFileName(Zenvitor.OnlineRecorder.FileNameRule fileNameRule)
         {
-            string result;
             try
             {
                 switch (fileNameRule)
                 {
                     case Zenvitor.OnlineRecorder.FileNameRule.Number:
-                        result = FileNameHelper.GetIndexNum().ToString();
-                        return result;
+                        return FileNameHelper.GetIndexNum().ToString();
                     case Zenvitor.OnlineRecorder.FileNameRule.Datetime:
-                        result = FileNameHelper.GenerateDateTimeFileName();
-                        return result;
+                        return FileNameHelper.GenerateDateTimeFileName();
                     case Zenvitor.OnlineRecorder.FileNameRule.Pattern:
-                        result = FileNameHelper.GenerateFileNameByPattern();
-                        return result;
+                        return FileNameHelper.GenerateFileNameByPattern();
                 }
-                result = FileNameHelper.GenerateSimpleFileName();
-                return result;
+                return FileNameHelper.GenerateSimpleFileName();
             }
             catch (Exception ex)
             {
                 FileNameHelper.log.ErrorFormat("Failed to GenerateFileName, {0}, {1}.", fileNameRule.ToString(), ex.Message);
             }
             // Any exception in generation ends here with this fixed name.
-            result = "screenshot";
-            return result;
+            return "screenshot";
         }
 
         /// <summary>
@@ -87,8 +81,7 @@ namespace Zenvitor.OnlineRecorder
                 return "";
             }
             StringBuilder stringBuilder = new StringBuilder(str.Length);
-            char[] array = str.ToCharArray();
-            foreach (char value in array)
+            foreach (char value in str.ToCharArray())
             {
                 if (FileNameHelper.FileNameErrorChars.IndexOf(value) == -1)
                 {
@@ -100,14 +93,12 @@ namespace Zenvitor.OnlineRecorder
 
         private static int GetIndexNum()
         {
-            int result;
             lock (FileNameHelper.indexNumMutex)
             {
                 // Starts at 1 for each process and is not stored. The lock keeps numbers unique
                 // across threads.
-                result = ++FileNameHelper.indexNum;
+                return ++FileNameHelper.indexNum;
             }
-            return result;
         }
 
         private static string GenerateSimpleFileName()
