@@ -173,11 +173,11 @@ namespace Zenvitor.OnlineRecorder
             }
             // Rows are stacked from y = 28, each directly below the previous one, so the order of
             // this list is the on-screen order.
-            int tmp = DpiHelper.GetScaledValue(28, ScaleXY.Y);
+            int top = DpiHelper.GetScaledValue(28, ScaleXY.Y);
             foreach (Control c in visibleControls)
             {
-                c.Top = tmp;
-                tmp += c.Height;
+                c.Top = top;
+                top += c.Height;
             }
 
             this.BottomPanelHeight = DpiHelper.GetScaledValue(57, ScaleXY.Y);
