@@ -141,8 +141,8 @@ namespace Zenvitor.OnlineRecorder
 			{
 				// Centers the separators in the client area; at 96 DPI, 340 / 2 - 308 / 2 = 16,
 				// the designer's left edge.
-				int x1 = ClientRectangle.Left + ClientRectangle.Width / 2;
-				lblSeperator1.Left = lblSeperator2.Left = lblSeperator3.Left = lblSeperator4.Left = x1 - lblSeperator3.Width / 2;
+				int centerX = ClientRectangle.Left + ClientRectangle.Width / 2;
+				lblSeperator1.Left = lblSeperator2.Left = lblSeperator3.Left = lblSeperator4.Left = centerX - lblSeperator3.Width / 2;
 				ResumeLayout();
 			}
 		}
