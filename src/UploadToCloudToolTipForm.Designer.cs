@@ -17,18 +17,18 @@ namespace Zenvitor.OnlineRecorder
 
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblTip = new System.Windows.Forms.Label();
             this.btnInfo = new Zenvitor.OnlineRecorder.Controls.ImageButton();
             this.SuspendLayout();
             // 
-            // label1
+            // lblTip
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(41, 12);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "label1";
+            this.lblTip.AutoSize = true;
+            this.lblTip.Location = new System.Drawing.Point(12, 15);
+            this.lblTip.Name = "lblTip";
+            this.lblTip.Size = new System.Drawing.Size(41, 12);
+            this.lblTip.TabIndex = 0;
+            this.lblTip.Text = "label1";
             // 
             // btnInfo
             // 
@@ -49,7 +49,7 @@ namespace Zenvitor.OnlineRecorder
             this.BottomTail = true;
             this.ClientSize = new System.Drawing.Size(200, 36);
             this.Controls.Add(this.btnInfo);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblTip);
             this.Name = "UploadToCloudToolTipForm";
             this.ShowCloseButton = false;
             this.Text = "UploadToCloudToolTipForm";
@@ -59,7 +59,7 @@ namespace Zenvitor.OnlineRecorder
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblTip;
         private Zenvitor.OnlineRecorder.Controls.ImageButton btnInfo;
     }
 }

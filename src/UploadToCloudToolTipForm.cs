@@ -57,10 +57,10 @@ namespace Zenvitor.OnlineRecorder
         {
             int hMargin = DpiHelper.GetScaledValue(4, ScaleXY.X);
 
-            label1.Location = new Point(hMargin, (Height - label1.PreferredHeight) / 2);
+            lblTip.Location = new Point(hMargin, (Height - lblTip.PreferredHeight) / 2);
 
             btnInfo.Size = DpiHelper.GetScaledSize(17, 17);
-            btnInfo.Location = new Point(label1.Right, (Height - btnInfo.Height) / 2);
+            btnInfo.Location = new Point(lblTip.Right, (Height - btnInfo.Height) / 2);
 
             // The width shrinks or grows to fit the label, the icon and one margin on each side.
             Width = btnInfo.Right + hMargin;
@@ -68,7 +68,7 @@ namespace Zenvitor.OnlineRecorder
 
         private void OnLanguageChanged()
         {
-            label1.Text = Lang.Get("UploadToCloud");
+            lblTip.Text = Lang.Get("UploadToCloud");
             btnInfo.TooltipText = Lang.Get("UploadToCloudTip").Replace("[#NewLine#]", "\n");
 
             UpdateLayout();
