@@ -116,31 +116,31 @@ namespace Zenvitor.OnlineRecorder
             Rectangle arrowRect3 = new Rectangle(arrowRect2.Left + DpiHelper.GetScaledValue(45, ScaleXY.X), arrowRect2.Top, arrowRect2.Width, arrowRect2.Height);
             graphics.DrawImage(ResMgr.Table.PlayerTip2RightArrow, arrowRect3);
 
-            string str = this.TipText;
+            string text = this.TipText;
             // ToSize truncates, so the +1 below keeps rounding from clipping the last glyph, e.g.
             // a measured width of 120.6 becomes 120, then 121. Text wider than 2000 pixels wraps.
-            Size strSize = graphics.MeasureString(str, Fonts.Font16, 2000, StrFormat.BothCentered).ToSize();
+            Size textSize = graphics.MeasureString(text, Fonts.Font16, 2000, StrFormat.BothCentered).ToSize();
             // The hint sits 8 scaled pixels above the left arrow and starts 20 scaled pixels left
             // of that arrow's right edge.
-            Rectangle strRect = new Rectangle(arrowRect1.Right - DpiHelper.GetScaledValue(20, ScaleXY.X), arrowRect1.Top - DpiHelper.GetScaledValue(8, ScaleXY.Y) - strSize.Height, strSize.Width + 1, strSize.Height + 1);
-            graphics.DrawString(str, Fonts.Font16, foreBrush, strRect, StrFormat.BothCentered);
+            Rectangle textRect = new Rectangle(arrowRect1.Right - DpiHelper.GetScaledValue(20, ScaleXY.X), arrowRect1.Top - DpiHelper.GetScaledValue(8, ScaleXY.Y) - textSize.Height, textSize.Width + 1, textSize.Height + 1);
+            graphics.DrawString(text, Fonts.Font16, foreBrush, textRect, StrFormat.BothCentered);
 
             // btnRect is rebuilt on every draw and ends up as the upload label's bounds, which
             // OnMouseMove hit-tests; it stays empty until the first draw.
-            btnRect = new Rectangle(this.Width - DpiHelper.GetScaledValue(8, ScaleXY.Y), strRect.Top, btnSize.Width, btnSize.Height);
+            btnRect = new Rectangle(this.Width - DpiHelper.GetScaledValue(8, ScaleXY.Y), textRect.Top, btnSize.Width, btnSize.Height);
 
-            str = Lang.Get("SaveToLocation", false, false);
-            strSize = graphics.MeasureString(str, Fonts.Font16, 2000, StrFormat.BothCentered).ToSize();
-            btnRect.X -= DpiHelper.GetScaledValue(60, ScaleXY.X) + strSize.Width;
-            btnRect.Width = strSize.Width + 1;
-            graphics.DrawString(str, Fonts.Font16, foreBrush, btnRect, StrFormat.BothCentered);
+            text = Lang.Get("SaveToLocation", false, false);
+            textSize = graphics.MeasureString(text, Fonts.Font16, 2000, StrFormat.BothCentered).ToSize();
+            btnRect.X -= DpiHelper.GetScaledValue(60, ScaleXY.X) + textSize.Width;
+            btnRect.Width = textSize.Width + 1;
+            graphics.DrawString(text, Fonts.Font16, foreBrush, btnRect, StrFormat.BothCentered);
 
-            str = Lang.Get("UploadTo", false, false) + " " + App.ShortName;
-            strSize = graphics.MeasureString(str, Fonts.Font16, 2000, StrFormat.BothCentered).ToSize();
-            btnRect.X = this.Width - DpiHelper.GetScaledValue(20, ScaleXY.X) - strSize.Width;
+            text = Lang.Get("UploadTo", false, false) + " " + App.ShortName;
+            textSize = graphics.MeasureString(text, Fonts.Font16, 2000, StrFormat.BothCentered).ToSize();
+            btnRect.X = this.Width - DpiHelper.GetScaledValue(20, ScaleXY.X) - textSize.Width;
             btnRect.Y -= DpiHelper.GetScaledValue(50, ScaleXY.Y);
-            btnRect.Width = strSize.Width + 1;
-            graphics.DrawString(str, Fonts.Font16, foreBrush, btnRect, StrFormat.BothCentered);
+            btnRect.Width = textSize.Width + 1;
+            graphics.DrawString(text, Fonts.Font16, foreBrush, btnRect, StrFormat.BothCentered);
         }
         #endregion
 
