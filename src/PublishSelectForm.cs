@@ -12,7 +12,7 @@ namespace Zenvitor.OnlineRecorder
         /// <summary>
         /// The empty handler lets the setter raise the event without a null check.
         /// </summary>
-        public event EventHandler SelectedPublishTypeChanged = (_a_, _b_) => { };
+        public event EventHandler SelectedPublishTypeChanged = (sender, e) => { };
 
         public PublishType SelectedPublishType
         {

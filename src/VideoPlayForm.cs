@@ -165,7 +165,7 @@ namespace Zenvitor.OnlineRecorder {
             base.OnLoad(e);
 
             // Layout is skipped while minimized, because the client area then has no usable size.
-            this.SizeChanged += (b, g) => {
+            this.SizeChanged += (sender, args) => {
                 if (this.WindowState != FormWindowState.Minimized) {
                     this.UpdateLayout(false);
 
@@ -178,7 +178,7 @@ namespace Zenvitor.OnlineRecorder {
                 }
             };
 
-            picPlayer.SizeChanged += ((b, h) => {
+            picPlayer.SizeChanged += ((sender, args) => {
                 this.UpdateLayout(false);
 
                 // 重绘画面
@@ -189,7 +189,7 @@ namespace Zenvitor.OnlineRecorder {
                 }
             });
 
-            pnlBottom.SizeChanged += (b, i) => {
+            pnlBottom.SizeChanged += (sender, args) => {
                 this.UpdateBottomLayout();
             };
 

@@ -80,9 +80,9 @@ namespace Zenvitor.OnlineRecorder
             }
         }
 
-        public event EventHandler Save = (b, e) => { };
+        public event EventHandler Save = (sender, e) => { };
 
-        public event EventHandler Back = (b, e) => { };
+        public event EventHandler Back = (sender, e) => { };
 
         /// <summary>
         /// Replaces the name with a date-time name only when the user kept the original name and

@@ -21,8 +21,8 @@ namespace Zenvitor.OnlineRecorder
 		/// <summary>
 		/// Empty handlers mean Invoke never throws when nothing is subscribed.
 		/// </summary>
-		public event EventHandler Back = (param0, param1) => { };
-		public event EventHandler Upload = (param0, param1) => { };
+		public event EventHandler Back = (sender, e) => { };
+		public event EventHandler Upload = (sender, e) => { };
 
 		private void btnBack_Click(object sender, EventArgs e)
 		{
