@@ -217,11 +217,10 @@ namespace Zenvitor.OnlineRecorder
             {
                 // The conversion runs off the UI thread so progress can repaint. A new Thread is a
                 // foreground thread by default, so it keeps the process alive until Start returns.
-                ThreadStart ts = new ThreadStart(() =>
+                Thread thread = new Thread(() =>
                 {
                     processer.Start(srcFilePath, String.Empty);
                 });
-                Thread thread = new Thread(ts);
                 thread.Start();
 
                 // Stop is enabled only after the worker thread has started. If the start throws,

@@ -31,10 +31,9 @@ namespace Zenvitor.OnlineRecorder
         {
             DescName = Lang.Get("RecordVideoEdit", false, false);
 
-            string type = PluginType;
             // PluginExecFile stays "" until CreatePlugin has run.
             pluginExecFile = System.IO.Path.Combine(execDir, "Zenvitor Video Editor.exe");
-            return new AppPlugin(CommProduct.enumProductID.VideoEditor, type, pluginExecFile);
+            return new AppPlugin(CommProduct.enumProductID.VideoEditor, PluginType, pluginExecFile);
         }
 
         protected override string GetArgs(string extArgs)
