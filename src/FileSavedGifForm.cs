@@ -103,7 +103,7 @@ namespace Zenvitor.OnlineRecorder
             // Centers the auto-sized label by its preferred width; for example, a width of 340 and
             // a text width of 139 give 100.
             lblTitle.Left = (this.Width - lblTitle.PreferredWidth) / 2;
-            lblFileName.Left = (this.Width - lblFileName.PreferredWidth) / 2; ;
+            lblFileName.Left = (this.Width - lblFileName.PreferredWidth) / 2;
 
             ResumeLayout();
         }

@@ -1672,9 +1672,7 @@ namespace Zenvitor.OnlineRecorder
 
         public System.Drawing.Image RecStopNormal
         {
-            // The doubled semicolon is only an empty statement and has no effect on the returned
-            // image.
-            get { return ResShowMore.stopRec;; }
+            get { return ResShowMore.stopRec; }
         }
 
 
