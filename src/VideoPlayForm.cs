@@ -1141,8 +1141,8 @@ namespace Zenvitor.OnlineRecorder {
                 this.Size = this.MinimumSize;
                 // Wider than the box, so width is fixed and height derived. For example, a
                 // 1920x1080 video in a 400x300 box gives 400x225.
-                float videoAspectRatio = (float) videoWidth / (float) videoHeight;
-                if (videoAspectRatio > (float) minPlayerSize.Width / (float) minPlayerSize.Height) {
+                float videoAspectRatio = (float) videoWidth / videoHeight;
+                if (videoAspectRatio > (float) minPlayerSize.Width / minPlayerSize.Height) {
                     this.pnlPlayer.Width = minPlayerSize.Width;
                     this.pnlPlayer.Height = (int) (this.pnlPlayer.Width / videoAspectRatio);
                 } else {
@@ -1163,8 +1163,8 @@ namespace Zenvitor.OnlineRecorder {
             // video is scaled down to fit.
             this.Size = screenWorkingArea.Size;
 
-            float videoAspectRatio2 = (float) videoWidth / (float) videoHeight;
-            if (videoAspectRatio2 > (float) maxPlayerSize.Width / (float) maxPlayerSize.Height) {
+            float videoAspectRatio2 = (float) videoWidth / videoHeight;
+            if (videoAspectRatio2 > (float) maxPlayerSize.Width / maxPlayerSize.Height) {
                 this.pnlPlayer.Width = maxPlayerSize.Width;
                 this.pnlPlayer.Height = (int) (this.pnlPlayer.Width / videoAspectRatio2);
             } else {
@@ -1201,8 +1201,8 @@ namespace Zenvitor.OnlineRecorder {
             // Video smaller than the panel in either dimension is scaled to fit without any
             // even-size rounding.
             if (videoWidth < this.pnlPlayer.Width || videoHeight < this.pnlPlayer.Height) {
-                float ratio = (float) videoWidth / (float) videoHeight;
-                if (ratio > (float) this.pnlPlayer.Width / (float) this.pnlPlayer.Height) {
+                float ratio = (float) videoWidth / videoHeight;
+                if (ratio > (float) this.pnlPlayer.Width / this.pnlPlayer.Height) {
                     displayWidth = this.pnlPlayer.Width;
                     displayHeight = (int) (displayWidth / ratio);
                 } else {
@@ -1215,8 +1215,8 @@ namespace Zenvitor.OnlineRecorder {
                                                       displayWidth, displayHeight);
                 this.calculatingSize = false;
             } else {
-                float ratio = (float) videoWidth / (float) videoHeight;
-                if (ratio > (float) this.pnlPlayer.Width / (float) this.pnlPlayer.Height) {
+                float ratio = (float) videoWidth / videoHeight;
+                if (ratio > (float) this.pnlPlayer.Width / this.pnlPlayer.Height) {
                     // Large video gets even display dimensions: 667 becomes 666 here, and an odd
                     // derived side is bumped up by one below.
                     displayWidth = this.pnlPlayer.Width / 2 * 2;
