@@ -919,9 +919,9 @@ namespace Zenvitor.OnlineRecorder {
         private void ShowTipMask() {
             var tipForm = new VideoPlayTipForm();
             tipForm.Bounds = this.Bounds;
-            int x = DpiHelper.GetScaledValue(4, ScaleXY.X);
+            int margin = DpiHelper.GetScaledValue(4, ScaleXY.X);
             var rect = new Rectangle(this.PointToClient(btnPlay.PointToScreen(new Point(0, 0))), btnVideoToSave.Size);
-            rect.Inflate(x, x);
+            rect.Inflate(margin, margin);
             tipForm.TargetRect1 = rect;
 
             tipForm.TargetPoint1 = this.PointToClient(progressBar.PointToScreen(progressBar.LeftProgressPoint));
@@ -929,7 +929,7 @@ namespace Zenvitor.OnlineRecorder {
 
             rect = new Rectangle(this.PointToClient(btnVideoToUpload.PointToScreen(new Point(0, 0))),
                                  btnVideoToUpload.Size);
-            rect.Inflate(x, x);
+            rect.Inflate(margin, margin);
             tipForm.TargetRect2 = rect;
 
             tipForm.ShowDialog();
@@ -1090,8 +1090,8 @@ namespace Zenvitor.OnlineRecorder {
         private void UpdateBottomLayout() {
             pnlBottom.SuspendLayout();
 
-            int x = DpiHelper.GetScaledValue(22, ScaleXY.X);
-            progressBar.Width = btnVideoToSave.Left - btnPlay.Right - x * 2;
+            int margin = DpiHelper.GetScaledValue(22, ScaleXY.X);
+            progressBar.Width = btnVideoToSave.Left - btnPlay.Right - margin * 2;
 
 
             pnlBottom.ResumeLayout();
