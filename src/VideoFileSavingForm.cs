@@ -128,12 +128,11 @@ namespace Zenvitor.OnlineRecorder
                 }
             };
 
-            var p = processer;
             var thread = new Thread(() =>
             {
                 try
                 {
-                    p.Start(srcFilePath, string.Empty);
+                    processer.Start(srcFilePath, string.Empty);
                 }
                 catch (Exception err)
                 {
