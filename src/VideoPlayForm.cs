@@ -165,7 +165,7 @@ namespace Zenvitor.OnlineRecorder {
             base.OnLoad(e);
 
             // Layout is skipped while minimized, because the client area then has no usable size.
-            this.SizeChanged += (b, g) => {
+            this.SizeChanged += (sender, args) => {
                 if (this.WindowState != FormWindowState.Minimized) {
                     this.UpdateLayout(false);
 
@@ -178,7 +178,7 @@ namespace Zenvitor.OnlineRecorder {
                 }
             };
 
-            picPlayer.SizeChanged += ((b, h) => {
+            picPlayer.SizeChanged += ((sender, args) => {
                 this.UpdateLayout(false);
 
                 // 重绘画面
@@ -189,7 +189,7 @@ namespace Zenvitor.OnlineRecorder {
                 }
             });
 
-            pnlBottom.SizeChanged += (b, i) => {
+            pnlBottom.SizeChanged += (sender, args) => {
                 this.UpdateBottomLayout();
             };
 
@@ -919,9 +919,9 @@ namespace Zenvitor.OnlineRecorder {
         private void ShowTipMask() {
             var tipForm = new VideoPlayTipForm();
             tipForm.Bounds = this.Bounds;
-            int x = DpiHelper.GetScaledValue(4, ScaleXY.X);
+            int margin = DpiHelper.GetScaledValue(4, ScaleXY.X);
             var rect = new Rectangle(this.PointToClient(btnPlay.PointToScreen(new Point(0, 0))), btnVideoToSave.Size);
-            rect.Inflate(x, x);
+            rect.Inflate(margin, margin);
             tipForm.TargetRect1 = rect;
 
             tipForm.TargetPoint1 = this.PointToClient(progressBar.PointToScreen(progressBar.LeftProgressPoint));
@@ -929,7 +929,7 @@ namespace Zenvitor.OnlineRecorder {
 
             rect = new Rectangle(this.PointToClient(btnVideoToUpload.PointToScreen(new Point(0, 0))),
                                  btnVideoToUpload.Size);
-            rect.Inflate(x, x);
+            rect.Inflate(margin, margin);
             tipForm.TargetRect2 = rect;
 
             tipForm.ShowDialog();
@@ -1090,8 +1090,8 @@ namespace Zenvitor.OnlineRecorder {
         private void UpdateBottomLayout() {
             pnlBottom.SuspendLayout();
 
-            int x = DpiHelper.GetScaledValue(22, ScaleXY.X);
-            progressBar.Width = btnVideoToSave.Left - btnPlay.Right - x * 2;
+            int margin = DpiHelper.GetScaledValue(22, ScaleXY.X);
+            progressBar.Width = btnVideoToSave.Left - btnPlay.Right - margin * 2;
 
 
             pnlBottom.ResumeLayout();
@@ -1141,8 +1141,8 @@ namespace Zenvitor.OnlineRecorder {
                 this.Size = this.MinimumSize;
                 // Wider than the box, so width is fixed and height derived. For example, a
                 // 1920x1080 video in a 400x300 box gives 400x225.
-                float videoAspectRatio = (float) videoWidth / (float) videoHeight;
-                if (videoAspectRatio > (float) minPlayerSize.Width / (float) minPlayerSize.Height) {
+                float videoAspectRatio = (float) videoWidth / videoHeight;
+                if (videoAspectRatio > (float) minPlayerSize.Width / minPlayerSize.Height) {
                     this.pnlPlayer.Width = minPlayerSize.Width;
                     this.pnlPlayer.Height = (int) (this.pnlPlayer.Width / videoAspectRatio);
                 } else {
@@ -1163,8 +1163,8 @@ namespace Zenvitor.OnlineRecorder {
             // video is scaled down to fit.
             this.Size = screenWorkingArea.Size;
 
-            float videoAspectRatio2 = (float) videoWidth / (float) videoHeight;
-            if (videoAspectRatio2 > (float) maxPlayerSize.Width / (float) maxPlayerSize.Height) {
+            float videoAspectRatio2 = (float) videoWidth / videoHeight;
+            if (videoAspectRatio2 > (float) maxPlayerSize.Width / maxPlayerSize.Height) {
                 this.pnlPlayer.Width = maxPlayerSize.Width;
                 this.pnlPlayer.Height = (int) (this.pnlPlayer.Width / videoAspectRatio2);
             } else {
@@ -1201,8 +1201,8 @@ namespace Zenvitor.OnlineRecorder {
             // Video smaller than the panel in either dimension is scaled to fit without any
             // even-size rounding.
             if (videoWidth < this.pnlPlayer.Width || videoHeight < this.pnlPlayer.Height) {
-                float ratio = (float) videoWidth / (float) videoHeight;
-                if (ratio > (float) this.pnlPlayer.Width / (float) this.pnlPlayer.Height) {
+                float ratio = (float) videoWidth / videoHeight;
+                if (ratio > (float) this.pnlPlayer.Width / this.pnlPlayer.Height) {
                     displayWidth = this.pnlPlayer.Width;
                     displayHeight = (int) (displayWidth / ratio);
                 } else {
@@ -1215,8 +1215,8 @@ namespace Zenvitor.OnlineRecorder {
                                                       displayWidth, displayHeight);
                 this.calculatingSize = false;
             } else {
-                float ratio = (float) videoWidth / (float) videoHeight;
-                if (ratio > (float) this.pnlPlayer.Width / (float) this.pnlPlayer.Height) {
+                float ratio = (float) videoWidth / videoHeight;
+                if (ratio > (float) this.pnlPlayer.Width / this.pnlPlayer.Height) {
                     // Large video gets even display dimensions: 667 becomes 666 here, and an odd
                     // derived side is bumped up by one below.
                     displayWidth = this.pnlPlayer.Width / 2 * 2;
