@@ -74,7 +74,7 @@ namespace Zenvitor.OnlineRecorder
 
             if (!string.IsNullOrEmpty(Text))
             {
-                Win32.ShowWindow(this.Handle, 4);
+                Win32.ShowWindow(this.Handle, (int)Win32.swShowMode.SW_SHOWNOACTIVATE);
             }
         }
 
