@@ -214,12 +214,11 @@ namespace Zenvitor.OnlineRecorder.BaseForms
 				}
 				case LocationReference.BottomRight:
 				{
-					int sizeWidth = shadow != null ? Width : Width;
 					int bottomExtraMargin = shadow != null ? shadow.ExtraMargin.Bottom + shadow.ShadowSize.Bottom + Height : Height;
 					// The right edge lands 2 * Radius past LocValue.X. With X = 1900, Width = 284
 					// and Radius = 8: 1900 - 284 + 16 = 1632.
 					Location = new Point(
-						LocValue.X - sizeWidth + Radius * 2,
+						LocValue.X - Width + Radius * 2,
 						LocValue.Y - bottomExtraMargin
 						);
 					break;
