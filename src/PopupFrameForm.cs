@@ -181,9 +181,9 @@ namespace Zenvitor.OnlineRecorder
         protected virtual Rectangle GetCloseButtonRect()
         {
             Point scaledPoint = DpiHelper.GetScaledPoint(4, 4);
-            Size scaledSize2 = DpiHelper.GetScaledSize(24, 24);
+            Size scaledSize = DpiHelper.GetScaledSize(24, 24);
             // At 96 DPI this is a 24x24 square, 4 px from the top and from the right edge.
-            return new Rectangle(base.Width - scaledPoint.X - scaledSize2.Width, scaledPoint.Y, scaledSize2.Width, scaledSize2.Height);
+            return new Rectangle(base.Width - scaledPoint.X - scaledSize.Width, scaledPoint.Y, scaledSize.Width, scaledSize.Height);
         }
 
         protected virtual Rectangle GetTitleRect()
@@ -218,11 +218,11 @@ namespace Zenvitor.OnlineRecorder
 
         protected override void WndProc(ref Message m)
         {
-            bool flag = false;
+            bool handled = false;
             switch (m.Msg)
             {
                 case PopupFrameForm.WIN32_WM_NCHITTEST:
-                    flag = this.WmNcHitTest(ref m);
+                    handled = this.WmNcHitTest(ref m);
                     break;
                 case PopupFrameForm.WIN32_WM_SYSCOMMAND:
                     // When MaximizeBox is off, this system command is not passed to the base
@@ -230,11 +230,11 @@ namespace Zenvitor.OnlineRecorder
                     if (m.WParam == (IntPtr)PopupFrameForm.WIN32_SC_MAXIMIZE2 && !this.MaximizeBox)
                     {
                         m.WParam = IntPtr.Zero;
-                        flag = true;
+                        handled = true;
                     }
                     break;
             }
-            if (!flag)
+            if (!handled)
             {
                 base.WndProc(ref m);
             }
