@@ -263,12 +263,12 @@ namespace Zenvitor.OnlineRecorder
         {
             // The cast to short keeps the sign: 65526 gives -10. Screens left of or above the
             // primary monitor report negative coordinates.
-            return (int)((short)(value & 65535));
+            return (short)(value & 65535);
         }
 
         private static int HIWORD(int value)
         {
-            return (int)((short)(value >> 16));
+            return (short)(value >> 16);
         }
 
         protected override void Dispose(bool disposing)
