@@ -12,7 +12,7 @@ namespace Zenvitor.OnlineRecorder.Controls {
 	public class RoundDropDownList : RoundCtrl {
 		private bool cboFocused = false;
 		private static Pen hoverBorderPen = new Pen(Color.FromArgb(243, 96, 107));
-		private static Pen normalBorderPen1 = new Pen(Color.FromArgb(197, 197, 197));
+		private static Pen normalBorderPen = new Pen(Color.FromArgb(197, 197, 197));
 
 		public ComboBox ComboBox {
 			get {
@@ -44,30 +44,30 @@ namespace Zenvitor.OnlineRecorder.Controls {
 			base.OnLoad(e);
 			// The combo's own state changes do not repaint this frame, so each one invalidates it
 			// explicitly.
-			comboBox.GotFocus += (b, g) => {
+			comboBox.GotFocus += (s, args) => {
 				cboFocused = true;
 				Invalidate();
 			};
-			comboBox.LostFocus += (b, h) => {
+			comboBox.LostFocus += (s, args) => {
 				cboFocused = false;
 				Invalidate();
 			};
-			comboBox.DropDownClosed += (b, i) => {
+			comboBox.DropDownClosed += (s, args) => {
 				Invalidate();
 			};
-			comboBox.MouseEnter += (b, j) => {
+			comboBox.MouseEnter += (s, args) => {
 				Invalidate();
 			};
-			comboBox.MouseLeave += (b, m) => {
+			comboBox.MouseLeave += (s, args) => {
 				Invalidate();
 			};
-			comboBox.SelectedIndexChanged += (b, o) => {
+			comboBox.SelectedIndexChanged += (s, args) => {
 				comboBox.Invalidate();
 				Invalidate();
 			};
 			SetComboBoxLayout();
 			// Layout is applied once at load, then again on every resize.
-			SizeChanged += (b, q) => {
+			SizeChanged += (s, args) => {
 				SetComboBoxLayout();
 			};
 		}
@@ -94,7 +94,7 @@ namespace Zenvitor.OnlineRecorder.Controls {
 					g.DrawPath(HasBorder ? hoverBorderPen : Pens.White, OutLine);
 				}
 				else {
-					g.DrawPath(HasBorder ? normalBorderPen1 : Pens.White, OutLine);
+					g.DrawPath(HasBorder ? normalBorderPen : Pens.White, OutLine);
 				}
 			}
 			finally {
