@@ -79,25 +79,25 @@ namespace Zenvitor.OnlineRecorder
             }
             // A backslash takes precedence. A forward slash is used only when the path has no
             // backslash at all. "C:\a\b.mp4" gives dir "C:\a\" and name "b.mp4".
-            int num = fullPath.LastIndexOf('\\');
-            if (num == -1)
+            int slash = fullPath.LastIndexOf('\\');
+            if (slash == -1)
             {
-                num = fullPath.LastIndexOf('/');
+                slash = fullPath.LastIndexOf('/');
             }
             // A separator at index 0, as in "\x", leaves the whole string as the name.
-            if (num == -1 || num == 0)
+            if (slash == -1 || slash == 0)
             {
                 name = fullPath;
                 return;
             }
             // A trailing separator means a folder: dir is the whole path and name is "".
-            if (num == fullPath.Length - 1)
+            if (slash == fullPath.Length - 1)
             {
                 dir = fullPath;
                 return;
             }
-            dir = fullPath.Substring(0, num + 1);
-            name = fullPath.Substring(num + 1);
+            dir = fullPath.Substring(0, slash + 1);
+            name = fullPath.Substring(slash + 1);
         }
 
         public static void GetFileTitleAndExt(string fileName, out string title, out string ext)
@@ -111,19 +111,19 @@ namespace Zenvitor.OnlineRecorder
             // Splits at the last dot, so "a.b.mp4" gives "a.b" and "mp4", and ".mp4" gives an
             // empty title. The input should be a bare name, because a dot in a folder would be
             // taken as the extension.
-            int num = fileName.LastIndexOf('.');
-            if (num == -1)
+            int dot = fileName.LastIndexOf('.');
+            if (dot == -1)
             {
                 title = fileName;
                 return;
             }
-            if (num == fileName.Length - 1)
+            if (dot == fileName.Length - 1)
             {
-                title = fileName.Substring(0, num);
+                title = fileName.Substring(0, dot);
                 return;
             }
-            title = fileName.Substring(0, num);
-            ext = fileName.Substring(num + 1);
+            title = fileName.Substring(0, dot);
+            ext = fileName.Substring(dot + 1);
         }
 
         public static void TryDeleteFile(string filePath, bool logOper = true)
