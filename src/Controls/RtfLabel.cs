@@ -154,10 +154,10 @@ namespace Zenvitor.OnlineRecorder.Controls
 
             // This allows one font height per line plus one spare. For example, 3 lines at
             // Font.Height 16 give at least 64.
-            int lineCount = Font.Height * (Lines.Count() + 1);
-            if (height < lineCount)
+            int linesHeight = Font.Height * (Lines.Count() + 1);
+            if (height < linesHeight)
             {
-                height = lineCount;
+                height = linesHeight;
             }
 
             if (height < MinSize.Height)
