@@ -20,10 +20,10 @@ namespace Zenvitor.OnlineRecorder
         public static string Get(string section, string keyName, string defaultValue)
         {
             // A value of only whitespace counts as missing and gives the default.
-            string strTemp = INI.GetINI(section, keyName, defaultValue, IniFilePath).Trim();
-            if (!string.IsNullOrEmpty(strTemp))
+            string text = INI.GetINI(section, keyName, defaultValue, IniFilePath).Trim();
+            if (!string.IsNullOrEmpty(text))
             {
-                return strTemp;
+                return text;
             }
 
             return defaultValue;
@@ -32,10 +32,10 @@ namespace Zenvitor.OnlineRecorder
         public static int Get(string section, string keyName, int defaultValue)
         {
             int retInt = 0;
-            string strTemp = INI.GetINI(section, keyName, defaultValue.ToString(), IniFilePath);
+            string text = INI.GetINI(section, keyName, defaultValue.ToString(), IniFilePath);
             // A value that is not a whole number, such as "12.5" or "abc", gives the default
             // instead of throwing.
-            if (int.TryParse(strTemp, out retInt))
+            if (int.TryParse(text, out retInt))
             {
                 return retInt;
             }
@@ -48,8 +48,8 @@ namespace Zenvitor.OnlineRecorder
             float retVal = 0.0f;
             // Parsing and the default's text both use the current culture, so a file written under
             // one decimal separator may fall back to the default under another.
-            string strTemp = INI.GetINI(section, keyName, defaultValue.ToString(), IniFilePath);           
-            if (float.TryParse(strTemp, out retVal))
+            string text = INI.GetINI(section, keyName, defaultValue.ToString(), IniFilePath);           
+            if (float.TryParse(text, out retVal))
             {
                 return retVal;
             }
@@ -59,12 +59,12 @@ namespace Zenvitor.OnlineRecorder
 
         public static bool Get(string section, string keyName, bool defaultValue)
         {
-            string strTemp = INI.GetINI(section, keyName, defaultValue.ToString(), IniFilePath).ToLower().Trim();
-            if (!string.IsNullOrEmpty(strTemp))
+            string text = INI.GetINI(section, keyName, defaultValue.ToString(), IniFilePath).ToLower().Trim();
+            if (!string.IsNullOrEmpty(text))
             {
                 // Any non-empty text other than "true", in any case, reads as false; only a
                 // missing or blank value gives the default.
-                return (strTemp == "true");
+                return (text == "true");
             }
 
             return defaultValue;
@@ -74,14 +74,14 @@ namespace Zenvitor.OnlineRecorder
         {
             // Colours are stored as a signed decimal ARGB integer, matching Write below; an opaque
             // white is -1.
-            string strTemp = INI.GetINI(section, keyName, "", IniFilePath).Trim();
-            if (string.IsNullOrEmpty(strTemp))
+            string text = INI.GetINI(section, keyName, "", IniFilePath).Trim();
+            if (string.IsNullOrEmpty(text))
             { 
                 return defaultValue;
             }
 
             int argb = 0;
-            if (int.TryParse(strTemp, out argb))
+            if (int.TryParse(text, out argb))
             { 
                 return Color.FromArgb(argb);
             }
