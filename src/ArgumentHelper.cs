@@ -178,10 +178,10 @@ namespace Zenvitor.OnlineRecorder
             }
             if (!string.IsNullOrEmpty(vtoken.ToString()))
             {
-                var jobj1 = JObject.Parse(vtoken.ToString());
-                if (jobj1 != null)
+                var argsJobj = JObject.Parse(vtoken.ToString());
+                if (argsJobj != null)
                 {
-                    ParseJsonArgs(jobj1);
+                    ParseJsonArgs(argsJobj);
                 }
             }
         }
@@ -259,19 +259,19 @@ namespace Zenvitor.OnlineRecorder
             }
             // vcodec is held back and applied after every other fixed arg. It takes effect only
             // when vformat was also passed in the same set.
-            string v = "";
+            string codec = "";
             foreach (var pair in fixedArgs)
             {
                 if (pair.Key == "vcodec")
                 {
-                    v = pair.Value;
+                    codec = pair.Value;
                     continue;
                 }
                 ArgToSetting(pair.Key, pair.Value);
             }
-            if (!string.IsNullOrEmpty(v))
+            if (!string.IsNullOrEmpty(codec))
             {
-                ArgToSetting("vcodec", v);
+                ArgToSetting("vcodec", codec);
             }
         }
         /// <summary>
