@@ -311,7 +311,7 @@ namespace Zenvitor.OnlineRecorder
             {
 
                 case "vformat":
-                    AppConfig.OutputVideoFileFormat = val.ToString().ToUpper();
+                    AppConfig.OutputVideoFileFormat = val.ToUpper();
                     break;
                 case "vbitrate":
                     int vbitrate;
