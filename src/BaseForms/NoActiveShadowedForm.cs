@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Zenvitor.OnlineRecorder.BaseForms
 {
 	/// <summary>
-	/// Serve as a owner Form for ShadowSupportForm
+	/// Serve as a owner Form for NoActiveShadowEffectForm
 	/// </summary>
 	public class NoActiveShadowedForm : BaseForm
 	{
