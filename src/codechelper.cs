@@ -115,7 +115,7 @@ namespace Zenvitor.OnlineRecorder
             }
             // The format is lowercased for the lookup, while the stored key keeps the caller's
             // case.
-            var codecs = RecVideo.GetVideoCodecs(format.ToLower()) as string[];
+            var codecs = RecVideo.GetVideoCodecs(format.ToLower());
             if (codecs != null)
             {
                 foreach (var c in codecs)
