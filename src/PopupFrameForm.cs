@@ -181,9 +181,9 @@ namespace Zenvitor.OnlineRecorder
         protected virtual Rectangle GetCloseButtonRect()
         {
             Point scaledPoint = DpiHelper.GetScaledPoint(4, 4);
-            Size scaledSize2 = DpiHelper.GetScaledSize(24, 24);
+            Size scaledSize = DpiHelper.GetScaledSize(24, 24);
             // At 96 DPI this is a 24x24 square, 4 px from the top and from the right edge.
-            return new Rectangle(base.Width - scaledPoint.X - scaledSize2.Width, scaledPoint.Y, scaledSize2.Width, scaledSize2.Height);
+            return new Rectangle(base.Width - scaledPoint.X - scaledSize.Width, scaledPoint.Y, scaledSize.Width, scaledSize.Height);
         }
 
         protected virtual Rectangle GetTitleRect()
@@ -218,11 +218,11 @@ namespace Zenvitor.OnlineRecorder
 
         protected override void WndProc(ref Message m)
         {
-            bool flag = false;
+            bool handled = false;
             switch (m.Msg)
             {
                 case PopupFrameForm.WIN32_WM_NCHITTEST:
-                    flag = this.WmNcHitTest(ref m);
+                    handled = this.WmNcHitTest(ref m);
                     break;
                 case PopupFrameForm.WIN32_WM_SYSCOMMAND:
                     // When MaximizeBox is off, this system command is not passed to the base
@@ -230,11 +230,11 @@ namespace Zenvitor.OnlineRecorder
                     if (m.WParam == (IntPtr)PopupFrameForm.WIN32_SC_MAXIMIZE2 && !this.MaximizeBox)
                     {
                         m.WParam = IntPtr.Zero;
-                        flag = true;
+                        handled = true;
                     }
                     break;
             }
-            if (!flag)
+            if (!handled)
             {
                 base.WndProc(ref m);
             }
@@ -263,12 +263,12 @@ namespace Zenvitor.OnlineRecorder
         {
             // The cast to short keeps the sign: 65526 gives -10. Screens left of or above the
             // primary monitor report negative coordinates.
-            return (int)((short)(value & 65535));
+            return (short)(value & 65535);
         }
 
         private static int HIWORD(int value)
         {
-            return (int)((short)(value >> 16));
+            return (short)(value >> 16);
         }
 
         protected override void Dispose(bool disposing)
